@@ -1,0 +1,8 @@
+using CutSettingTool.Common;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+
+namespace CutSettingTool.JsonAccess.Data;
+
+[JsonSerializable(typeof(InputFileListJson))]
+internal partial class InputFileListJsonContext : JsonSerializerContext;

@@ -1,0 +1,25 @@
+namespace CutSettingTool.View;
+
+public partial class TomboTab : ContentView
+{
+	/// <summary>
+	/// Panel for registration-mark settings; all state lives in the TomboTabModel set as
+	/// BindingContext.
+	/// </summary>
+	public TomboTab()
+	{
+		// Must run first so the XAML-bound handlers exist before any CheckedChanged fires.
+		InitializeComponent();
+	}
+
+	/// <summary>
+	/// Wチェックボックス変更イベント
+	/// </summary>
+	/// <param name="sender">Object</param>
+	/// <param name="e">CheckedChangedEventArgs</param>
+	public void CheckBoxParamChanged(Object sender, CheckedChangedEventArgs e)
+	{
+		((TomboTabModel)BindingContext).OnCheckBoxParamChanged();
+	}
+
+}
