@@ -1,0 +1,2 @@
+namespace Headless;
+public static class HeadlessEssentials { public static void Install() { } }
