@@ -19,6 +19,8 @@ namespace Foundation
 
     public class NSObject { }
 
+    public class NSString(string value) : NSObject { public override string ToString() => value; }
+
     public class NSUrl : NSObject
     {
         public string? Path { get; private init; }
@@ -208,8 +210,6 @@ namespace UIKit
         UIMenuSystem System { get; }
         void RemoveMenu(NSString identifier);
     }
-
-    public class NSString(string value) : NSObject { public override string ToString() => value; }
 
     public enum UIMenuIdentifier { File, Edit, Format, View, Window, Help }
 
