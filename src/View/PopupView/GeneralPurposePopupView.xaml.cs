@@ -1,5 +1,4 @@
 using CommunityToolkit.Maui.Views;
-using Settings;
 
 namespace CutSettingTool.View.PopupView;
 
