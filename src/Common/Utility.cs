@@ -1,6 +1,5 @@
 using CutSettingTool.Data;
 using CutSettingTool.JsonAccess.Data;
-using CutSettingTool.Logger;
 using CutSettingTool.Translate;
 using CutSettingTool.ViewModel;
 using Microsoft.Maui.Graphics;

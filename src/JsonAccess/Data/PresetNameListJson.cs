@@ -1,5 +1,4 @@
 using System.Text.Json.Serialization;
-using CutSettingTool.Application;
 using CutSettingTool.Common;
 using CutSettingTool.Data;
 using CutSettingTool.JsonAccess.Converter;

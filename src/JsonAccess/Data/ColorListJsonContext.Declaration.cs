@@ -1,0 +1,6 @@
+using System.Text.Json.Serialization;
+
+namespace CutSettingTool.JsonAccess.Data;
+
+[JsonSerializable(typeof(ColorListJson))]
+internal partial class ColorListJsonContext : JsonSerializerContext;
