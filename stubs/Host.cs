@@ -293,6 +293,7 @@ public static class HeadlessHost
             case "choose":
             {
                 if (Overlays.LastOrDefault() is not UIAlertController alert) throw new InvalidOperationException("no sheet or alert is open");
+                rest = rest.Trim('"');
                 var action = alert.Actions.FirstOrDefault(a => a.Title == rest)
                     ?? (int.TryParse(rest, out var i) && i >= 0 && i < alert.Actions.Count ? alert.Actions[i] : throw new ArgumentException($"no action '{rest}'"));
                 alert.Choose(action);
@@ -483,7 +484,7 @@ public static class HeadlessHost
         ItemsView items => Realise(items),
         ListView list => list.TemplatedItems.OfType<ViewCell>().Select(c => c.View).OfType<Element>(),
         Button or ImageButton or CheckBox or RadioButton or Switch or InputView or Picker or Label => [],
-        IVisualTreeElement tree => tree.GetVisualChildren().OfType<Element>(),
+        IVisualTreeElement tree => tree.GetVisualChildren().OfType<Element>().Where(c => c is not Popup),
         _ => [],
     };
 

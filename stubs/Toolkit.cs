@@ -59,6 +59,7 @@ namespace CommunityToolkit.Maui.Views
         {
             if (_result.Task.IsCompleted) return;
             HeadlessHost.Overlays.Remove(this);
+            (Parent as Page)?.RemoveLogicalChild(this);
             Closed?.Invoke(this, new PopupClosedEventArgs(result, dismissed));
             _result.TrySetResult(result);
         }
@@ -69,7 +70,7 @@ namespace CommunityToolkit.Maui.Views
         /// <summary>Shows the popup over <paramref name="page"/>; completes with the value given to Close (null when dismissed).</summary>
         public static Task<object?> ShowPopupAsync(this Page page, Popup popup, CancellationToken token = default)
         {
-            popup.Parent = page;
+            page.AddLogicalChild(popup);   // radio groups of the popup are found below the page, as on the platform
             HeadlessHost.Overlays.Add(popup);
             return popup.Result;
         }
