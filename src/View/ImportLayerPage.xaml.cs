@@ -1,4 +1,6 @@
 using CutSettingTool.Common;
+using CutSettingTool.Data;
+using CutSettingTool.JsonAccess.Data;
 using CutSettingTool.ViewModel;
 using Microsoft.Maui.Dispatching;
 using System;
@@ -6,10 +8,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using CommunityToolkit.Maui.Views;
-using CutSettingTool.ViewModel.MaterialConditionDataTable;
 using CommunityToolkit.Mvvm.ComponentModel;
 using CommunityToolkit.Mvvm.Input;
-using CutSettingTool.Convert;
 
 namespace CutSettingTool.View;
 
@@ -20,23 +20,33 @@ public partial class ImportLayerPage : ContentPage
     /// count.
     /// </summary>
     public List<string> LoadLayerNameList { get; private set; } = [];
+    public ConditionSelectType LoadConditionSelectType;
+    private FavoriteJson FavoriteJson = new FavoriteJson();
     public ImportLayerPage()
 	{
 		InitializeComponent();
+        string modelName = string.Empty;
+        Utility.GetStringFromTagname(DataManager.Instance.ModoInfo?.Machine.Name, ref modelName);
         BindingContext = new ImportLayerViewModel
         {
-            ModelName = App.SaveData.DataManager.SelectMaterial.ModelName,
+            ModelName = modelName,
         };
+        // Favorite.jsonを読み込む
+        string filename = DataManager.Instance.InputFileList.InputFilePaths.Favorite;
+        if (File.Exists(filename))
+        {
+            FavoriteJson = FavoriteJson.ReadFromJson(filename);
+        }
+        var vm = (ImportLayerViewModel)BindingContext;
+        vm.FavoriteSetConditionsSelected += UpdateLayerList;
+        // 登録のある方だけ選択可能。条件を優先して選択
+        vm.EnableToolSelected = FavoriteJson.LayerTool?.FavoriteList?.Count > 0;
+        vm.EnableConditionSelected = FavoriteJson.LayerCondition?.FavoriteList?.Count > 0;
+        vm.IsFavoriteConditionSelected = vm.EnableConditionSelected;
+        vm.IsFavoriteToolSelected = !vm.EnableConditionSelected;
         // Runs right after the binding context is set, which the check inside UpdateLayerList
         // relies on.
         UpdateLayerList();
-        // 2. プリセット表示処理
-        ConditionPresetCollection.Clear();
-        foreach (var pitch in ConditionPreset.Default.ConditionPitch)
-        {
-            // プリセットを1つずつ追加
-            ConditionPresetCollection.Add(pitch);
-        }
     }
     // 「確定」ボタン押下処理
     private void btnRoad_Clicked(object sender, EventArgs e)
@@ -48,6 +58,7 @@ public partial class ImportLayerPage : ContentPage
             .Select(item => item.LayerName)
             .ToList();
         this.LoadLayerNameList = checkedItems;
+        LoadConditionSelectType = vm.IsFavoriteToolSelected ? ConditionSelectType.Tool : ConditionSelectType.Condition;
         this.Close();
     }
 
@@ -58,8 +69,7 @@ public partial class ImportLayerPage : ContentPage
 
     private void Close()
     {
-        // The returned task is not awaited, so this method returns before the modal page is gone.
-        Navigation.PopModalAsync();
+        Application.Current?.CloseWindow(Window);
     }
     private void UpdateLayerList()
     {
@@ -73,35 +83,22 @@ public partial class ImportLayerPage : ContentPage
             throw new InvalidCastException("BindingContext は ImportLayerViewModel 型ではありません。");
         }
         // レイヤ情報を取得する
-        Material material = App.SaveData.DataManager.SelectMaterial;
+        LayerFavorite? favorite = vm.IsFavoriteToolSelected ? FavoriteJson.LayerTool : FavoriteJson.LayerCondition;
         List<LayerList> layerLists = [];
-        foreach (Layer layer in material.Layers.Values)
+        foreach (LayerFavoriteList item in favorite?.FavoriteList ?? [])
         {
-            // Only layers that have media data can be loaded, so layers without it are left out of
-            // the list.
-            if (layer.MediaData == null)
-            {
-                continue;
-            }
-
             // 値をクラス化して格納
             layerLists.Add(new LayerList
             {
-                Material = material,
-                SelectLayer = layer,
-                SelectMediaData = layer.MediaData
+                LayerName = item.LayerName
             });
         }
-
-        // ソート
-        layerLists.Sort((a, b) => (a.SelectLayer?.LayerCardClassification.CompareTo(b.SelectLayer?.LayerCardClassification) ?? 0));
 
         // ViewModel へ設定
         vm.LayerLists = new ObservableCollection<LayerList>(layerLists);
         // ListView へ設定
         cbxHeader.RemoveBinding(ListView.ItemsSourceProperty);
-        // Rebinds from scratch so that the Index converter runs on the new collection.
-        cbxHeader.SetBinding(ListView.ItemsSourceProperty, new Binding(nameof(vm.LayerLists), source: vm, mode: BindingMode.OneWay) { Converter = new Convert.Index() });
+        cbxHeader.SetBinding(ListView.ItemsSourceProperty, new Binding(nameof(vm.LayerLists), source: vm, mode: BindingMode.OneWay));
     }
     public partial class ImportLayerViewModel : ObservableValidator
     {

@@ -24,7 +24,7 @@ namespace CutSettingTool.View
             {
                 string ModelName = string.Empty;
                 // If the tag lookup fails, ModelName keeps the view model's value.
-                if (Utility.GetStringFromTagname(DataManager.Instance.ModoInfo.Machine.Name, out ModelName))
+                if (Utility.GetStringFromTagname(DataManager.Instance.ModoInfo.Machine.Name, ref ModelName))
                 {
                     _viewModel.ModelName  = ModelName;
                 }
@@ -215,7 +215,7 @@ namespace CutSettingTool.View
             //エラーメッセージを表示
             List<string> ngNamelist = new List<string>();
             // The entry popup rejects names in this list. A null result means it was cancelled.
-            _viewModel.MakeErrNameList(out ngNamelist);
+            _viewModel.MakeErrNameList(ref ngNamelist);
             GeneralPurpose1EntryPopupView popup = new GeneralPurpose1EntryPopupView(Resouce.LayerName, ngNamelist, "");
             object data = await this.ShowPopupAsync(popup);
             if (data == null)
@@ -253,10 +253,10 @@ namespace CutSettingTool.View
                     // セカンドウィンドウ破棄時のイベントハンドラを追加
                     _childWindow.Destroying += (s, args) =>
                     {
-                        // A null list means nothing was chosen. Layers are added before
+                        // An empty list means nothing was chosen. Layers are added before
                         // CreatePreset so the presets have their layers to attach to.
                         var importedLayerList = secondWindow!.LoadLayerNameList;
-                        if (importedLayerList != null)
+                        if (importedLayerList.Count > 0)
                         {
 
                             // 親画面にインポートしたレイヤー情報をセット
@@ -287,7 +287,7 @@ namespace CutSettingTool.View
             {
                 //エラーメッセージを表示
                 List<string> ngNamelist = new List<string>();
-                _viewModel.MakeErrNameList(out ngNamelist);
+                _viewModel.MakeErrNameList(ref ngNamelist);
                 GeneralPurpose1EntryPopupView popup = new GeneralPurpose1EntryPopupView(Resouce.LayerName, ngNamelist, layer.LayerName);
                 string? newLayerName = await this.ShowPopupAsync(popup) as string;
                 // An empty name is ignored, so the layer keeps its old name.
@@ -326,14 +326,14 @@ namespace CutSettingTool.View
                 List<string>presetNames = new List<string>();
                 // Presets tied to the layer are only queued here. They are deleted on OK, so
                 // Cancel leaves them in place.
-                _viewModel.FindPresetIdsForLayer(layer.LayerID, out presetIDList);//関連する条件プリセットを検索
+                _viewModel.FindPresetIdsForLayer(layer.LayerID, ref presetIDList);//関連する条件プリセットを検索
 
                 string ret = string.Empty;
                 presetNames.Clear();
                 for (int i = 0; i < presetIDList.Count; i++)
                 {
                     // 条件プリセットのIDから名称を取得する
-                    if (PresetUtility.GetPresetNameByID(presetIDList[i], out ret, _viewModel.presetNameListJson))
+                    if (PresetUtility.GetPresetNameByID(presetIDList[i], ref ret, _viewModel.presetNameListJson))
                     {
                         presetNames.Add(ret);
                     }
