@@ -309,8 +309,8 @@ public static class HeadlessHost
                 }
                 break;
             case "close":
-                if (Overlays.LastOrDefault() is Popup popup) { if (!popup.Dismiss()) throw new InvalidOperationException("this popup cannot be dismissed"); }
-                else if (Overlays.Count > 0) throw new InvalidOperationException("answer the open sheet or picker first");
+                if (TopPopup() is { } popup) { if (!popup.Dismiss()) throw new InvalidOperationException("this popup cannot be dismissed"); }
+                else if (Overlays.LastOrDefault() is { } and not Popup) throw new InvalidOperationException("answer the open sheet or picker first");
                 else if (KeyWindow != null) ((Application)_app).CloseWindow(KeyWindow.Window);
                 break;
             case "window": Activate(OpenWindows[int.Parse(rest)]); break;
@@ -361,8 +361,16 @@ public static class HeadlessHost
             case Switch s: s.IsToggled = !s.IsToggled; break;
             case Expander x: x.IsExpanded = !x.IsExpanded; break;
             case View view when view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault() is { } tap: tap.SendTapped(view, null); break;
+            case Element e when ItemOf(e) is { Parent: SelectableItemsView list } item: list.SelectedItem = item.BindingContext; break;
             default: throw new InvalidOperationException($"{Name(target)} does not take a tap");
         }
+    }
+
+    /// <summary>The realised item view of a selectable list that holds <paramref name="e"/>, if any.</summary>
+    static Element? ItemOf(Element? e)
+    {
+        while (e != null && e.Parent is not SelectableItemsView { SelectionMode: not SelectionMode.None }) e = e.Parent;
+        return e;
     }
 
     /// <summary>Throws when a user could not reach the element: hidden, disabled, covered, or behind a sheet or picker.</summary>
@@ -400,7 +408,10 @@ public static class HeadlessHost
         return shown.FirstOrDefault(e => Text(e) == target && IsInteractive(e)) ?? throw new ArgumentException($"no element '{target}'");
     }
 
-    static Element? Root() => Overlays.LastOrDefault() as Popup ?? (Element?)(KeyWindow == null ? null : TopPage(KeyWindow));
+    static Element? Root() => TopPopup() ?? (Element?)(KeyWindow == null ? null : TopPage(KeyWindow));
+
+    /// <summary>The newest overlay if it is a popup on the key window (a popup stays on its own window while a child window is key).</summary>
+    static Popup? TopPopup() => Overlays.LastOrDefault() is Popup p && p.Window == KeyWindow?.Window ? p : null;
 
     static bool IsInteractive(Element e) => e is Button or ImageButton or CheckBox or RadioButton or Switch or Entry or Editor or Picker or Expander
         || (e is View v && v.GestureRecognizers.OfType<TapGestureRecognizer>().Any());
@@ -425,7 +436,7 @@ public static class HeadlessHost
         {
             switch (overlay)
             {
-                case Popup popup:
+                case Popup popup when popup.Window == KeyWindow?.Window:
                     sb.AppendLine($"== popup {popup.GetType().Name}");
                     var index = 0;
                     Describe(popup, sb, 0, ref index);
@@ -555,7 +566,7 @@ public static class HeadlessHost
         Label l => l.Text ?? l.FormattedText?.ToString(),
         Button b => b.Text,
         ImageButton b => (b.Source as FileImageSource)?.File,
-        RadioButton r => r.Content?.ToString(),
+        RadioButton r => (r.Content as Label)?.Text ?? r.Content?.ToString(),
         InputView i => i.Text,
         Picker p => p.SelectedIndex >= 0 && p.SelectedIndex < PickerItems(p).Count ? PickerItems(p)[p.SelectedIndex] : (p.SelectedItem?.ToString() ?? ""),
         _ => null,

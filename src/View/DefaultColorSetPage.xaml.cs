@@ -1,7 +1,5 @@
 using System.ComponentModel.Design.Serialization;
 using CutSettingTool.Common;
-using CutSettingTool.ExtentionMethods;
-using CutSettingTool.HotFolderEvent;
 using CutSettingTool.JsonAccess.Data;
 using CutSettingTool.View.PopupView;
 using CutSettingTool.ViewModel;
@@ -9,7 +7,6 @@ using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
 using static System.Net.Mime.MediaTypeNames;
 using System.Text.Json;
-using CutSettingTool.Data.Json;
 using static Microsoft.Maui.Controls.Element;
 using CutSettingTool.Translate;
 using Microsoftmaui = Microsoft.Maui;
@@ -19,7 +16,6 @@ using Microsoft.Maui.Graphics;
 using System.Linq;
 using Microsoft.Maui.Graphics.Text;
 using Microsoft.Maui.Graphics.Platform;
-using CutSettingTool.AppSet;
 using CutSettingTool.JsonAccess;
 
 namespace CutSettingTool.View
@@ -34,6 +30,8 @@ namespace CutSettingTool.View
         public DefaultColorSetPage()
         {
             InitializeComponent();
+            ConditionPresetCollectionRGB.ItemTemplate = new DataTemplate(LoadColorRowTemplate);
+            ConditionPresetCollectionCMYK.ItemTemplate = new DataTemplate(LoadColorRowTemplate);
             _defaultColorSetPageModel = new DefaultColorSetPageModel();
             BindingContext = _defaultColorSetPageModel;
 

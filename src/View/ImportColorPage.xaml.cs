@@ -2,13 +2,9 @@ using CommunityToolkit.Mvvm.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using static Microsoft.Maui.Controls.LayoutOptions;
-using CutSettingTool.View.BaseComponent;
-using CutSettingTool.ViewModel.BaseComponent;
-using CutSettingTool.DB.Setting;
 using System.ComponentModel;
 using CutSettingTool.ViewModel;
 using Action = System.Action;
-using static CutSettingTool.View.ConditionSetTemplate.CommonTemplate;
 using System.Linq;
 
 namespace CutSettingTool.View;

@@ -1,7 +1,4 @@
 using CutSettingTool.ExControl;
-using CutSettingTool.Models;
-using CutSettingTool.ViewModels;
-using static CutSettingTool.ViewModels.ImportDefaultViewModel;
 using CommunityToolkit.Maui.Behaviors;
 using CutSettingTool.Translate;
 using Microsoft.Maui.Controls.Xaml;
@@ -11,28 +8,18 @@ namespace CutSettingTool.View;
 
 public partial class ImportDefaultPage : ContentPage
 {
-	public ImportDefaultPage(ImportDefaultViewModel viewModel)
-	{
-		// Builds the whole UI in code, so every binding path must match the view model set below.
-		InitializeComponent();
-        BindingContext = viewModel;
-
-	}
-    private async void btnCancel_Clicked(object sender, EventArgs e)
-    {
-        await Navigation.PopModalAsync();
-    }
-    private async void btnAdd_Clicked(object sender, EventArgs e)
-    {
-        if (BindingContext is ImportDefaultViewModel viewModel)
-        {
-            viewModel.SubmitDesignColor();
-        }
-
-        // Runs after SubmitDesignColor returns, so the submit always happens before the modal
-        // closes; if the context is not ImportDefaultViewModel, Add just closes.
-        await Navigation.PopModalAsync();
-    }
+	private Label Design;
+	private Label lblModelName;
+	private RadioButton rbtFtColor;
+	private RadioButton rbtSetConditionTool;
+	private RadioButton rbtSetConditionOuput;
+	private VerticalStackLayout Favorite;
+	private Grid VerticalLinesGrid;
+	private CollectionView ConditionPresetCollection;
+	private Grid grdHeader;
+	private CheckBox cbxHeader;
+	private ContentView TabContentView;
+	private BoxView InputBlocker;
 
     private void InitializeComponent()
     {
@@ -364,6 +351,51 @@ public partial class ImportDefaultPage : ContentPage
         grdRoot.Children.Add(InputBlocker);
 
         Content = grdRoot;
+    }
+
+    private object LoadRadioButtonTemplate() => new dq().LoadDataTemplate();
+
+    private object LoadConditionPresetItemTemplate()
+    {
+        var grdRow = new Grid
+        {
+            ColumnDefinitions =
+            {
+                new ColumnDefinition(34),
+                new ColumnDefinition(1),
+                new ColumnDefinition(29),
+                new ColumnDefinition(1),
+                new ColumnDefinition(29),
+                new ColumnDefinition(1),
+                new ColumnDefinition(290)
+            },
+            HeightRequest = 30
+        };
+
+        var chkSelect = new CheckBox { HeightRequest = 32, HorizontalOptions = LayoutOptions.Center, VerticalOptions = LayoutOptions.Center };
+        chkSelect.SetBinding(CheckBox.IsCheckedProperty, new Binding("IsSelect"));
+        AddCell(0, chkSelect, cbxHeader, "IsVisible");
+
+        var scvPaint = new SlashCellView { WidthRequest = 30 };
+        scvPaint.SetBinding(SlashCellView.CellColorProperty, new Binding("Paint.Color"));
+        AddCell(2, scvPaint, rbtFtColor, "IsChecked");
+
+        var scvLine = new SlashCellView { WidthRequest = 30 };
+        scvLine.SetBinding(SlashCellView.CellColorProperty, new Binding("Line.Color"));
+        AddCell(4, scvLine, rbtFtColor, "IsChecked");
+
+        var lblColorName = new Label { VerticalOptions = LayoutOptions.Center };
+        lblColorName.SetBinding(Label.TextProperty, new Binding("ColorName"));
+        AddCell(6, lblColorName, rbtFtColor, "IsChecked");
+        return grdRow;
+
+        void AddCell(int column, Microsoft.Maui.Controls.View content, object visibleSource, string visiblePath)
+        {
+            var border = new Border { Stroke = Brush.Black, StrokeThickness = 0.1, Content = content };
+            border.SetBinding(VisualElement.IsVisibleProperty, new Binding(visiblePath, source: visibleSource));
+            Grid.SetColumn(border, column);
+            grdRow.Children.Add(border);
+        }
     }
 
     private static object Translate(string key)

@@ -27,11 +27,11 @@ namespace CutSettingTool.View
                 // shows no outline.
                 var visualState = new VisualState { Name = "Checked" };
                 visualState.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#F2F2F2") });
-                visualState.Setters.Add(new Setter { Property = Frame.BorderColorProperty, Value = Color.FromArgb("#F2F2F2") });
+                visualState.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#F2F2F2") });
 
                 var visualState1 = new VisualState { Name = "Unchecked" };
                 visualState1.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#E2E2E2") });
-                visualState1.Setters.Add(new Setter { Property = Frame.BorderColorProperty, Value = Color.FromArgb("#E2E2E2") });
+                visualState1.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#E2E2E2") });
 
                 var group = new VisualStateGroup { Name = "CheckedStates" };
                 group.States.Add(visualState);

@@ -1,9 +1,6 @@
 using CutSettingTool.Data;
 using CutSettingTool.Common;
-using CutSettingTool.DataControl;
 using CutSettingTool.ViewModel;
-using CutSettingTool.Resource;
-using CutSettingTool.SerionData;
 using CutSettingTool.JsonAccess.Data;
 using CommunityToolkit.Maui.Views;
 using System.Runtime.CompilerServices;
@@ -66,7 +63,7 @@ public partial class ImportDefaultPage : ContentPage
 		//初動のデータをデフォで選択されている値から読み込む。
 		switch (defoStartMode)
 		{
-			case DefoStartMode.DesignData:
+			case DefoStartMode.Design:
 				Design.IsVisible = true;
 				Favorite.IsVisible = false;
 				LoadDesignDataColorsJson();
@@ -81,7 +78,7 @@ public partial class ImportDefaultPage : ContentPage
 				// stays checked. The condition check below runs only when tool favourites exist.
 				if (FavoriteJson.ColorTool == null || FavoriteJson.ColorTool.FavoriteList.Count < 1)
 				{
-					_viewModel.enableToolSelected = false;
+					_viewModel.EnableToolSelected = false;
 				}
 				else
 				{
@@ -89,7 +86,7 @@ public partial class ImportDefaultPage : ContentPage
 					// switches to the tool list so the dialog opens on a list that has entries.
 					if (FavoriteJson.ColorCondition == null || FavoriteJson.ColorCondition.FavoriteList.Count < 1)
 					{
-						_viewModel.enableConditionSelected = false;
+						_viewModel.EnableConditionSelected = false;
 						rbtSetConditionTool.IsChecked = true;
 						rbtSetConditionOuput.IsChecked = false;
 					}

@@ -83,10 +83,10 @@ public partial class SelectColorPage : ContentPage
             }
 
             // RGB指定の場合はRGBをColorItemに詰め直し
-            if (this.SelectedColor.Color != null && this.selectColorMode == ColorMode.Normal)
+            if (this.SelectedColor.Color != null && this.selectColorMode == ColorMode.RGB)
             {
                 // Color channels are 0..1 floats, so scaling by 255 gives the 0..255 range the RGB
-                // inputs use; e.g. Red 0.5 becomes 127.5, not rounded here. Only Normal mode is
+                // inputs use; e.g. Red 0.5 becomes 127.5, not rounded here. Only RGB mode is
                 // copied back.
                 this.SelectedColor.R = this.SelectedColor.Color.Red * 255;
                 this.SelectedColor.G = this.SelectedColor.Color.Green * 255;
