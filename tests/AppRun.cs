@@ -9,7 +9,7 @@ namespace CutSettingTool.Tests;
 public sealed class AppRun
 {
     static readonly string Root = FindRoot();
-    static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Parent!.Name;
+    static readonly string Configuration = new DirectoryInfo(AppContext.BaseDirectory).Parent!.Name;
 
     /// <summary>The copy of the host data; the input file list names paths relative to <see cref="Dir"/>.</summary>
     public string Dir { get; } = Directory.CreateTempSubdirectory("cst-").FullName;
