@@ -1,11 +1,8 @@
 using System.Collections.ObjectModel;
 using CommunityToolkit.Maui.Behaviors;
 using CommunityToolkit.Maui.Views;
-using CutSettingTool.Models.RenrivelTools.CutCondition;
 using CutSettingTool.ExControl;
 using Expander = CommunityToolkit.Maui.Views.Expander;
-using CutSettingTool.Models;
-using CutSettingTool.Models.RenrivelTool;
 using CutSettingTool.Translate;
 using Microsoft.Maui.Controls.Xaml;
 
@@ -16,24 +13,6 @@ namespace CutSettingTool.View;
 /// </summary>
 public partial class EditPage : ContentPage
 {
-    /// <summary>
-    /// カット作業文内に書き込む値
-    /// </summary>
-    public ObservableCollection<NameKeyObject> CutValues { get; } =
-    [
-        new NameKeyObject { Text = Translator.Instance.Translate("CommonTool"), Key = RenrivelToolTypes.CutCommon},
-        new NameKeyObject { Text = Translator.Instance.Translate("BezierToolCut"), Key = RenrivelToolTypes.CutBezier},
-        new NameKeyObject { Text = Translator.Instance.Translate("ArchToolCut"), Key = RenrivelToolTypes.CutArch},
-        new NameKeyObject { Text = Translator.Instance.Translate("RoundToolCut"), Key = RenrivelToolTypes.CutRound},
-        new NameKeyObject { Text = Translator.Instance.Translate("PacketToolCut"), Key = RenrivelToolTypes.CutPacket},
-        new NameKeyObject { Text = Translator.Instance.Translate("SweepToolCut"), Key = RenrivelToolTypes.CutSweep},
-    ];
-
-    /// <summary>
-    /// ViewModel
-    /// </summary>
-    private readonly EditPageModel _viewModel;
-
     /// <summary>
     /// These fields are filled by InitializeComponent, which builds the page in code, so they stay
     /// null until the constructor has called it.
@@ -55,16 +34,6 @@ public partial class EditPage : ContentPage
     private Expander expOutputTab;
     private OutputTab vwOutput;
     private BoxView InputBlocker;
-
-    public EditPage(EditPageModel viewModel)
-    {
-        // The tree must be built before BindingContext is set, so that every binding created
-        // during construction resolves against the view model at once.
-        InitializeComponent();
-
-        _viewModel = viewModel;
-        BindingContext = viewModel;
-    }
 
     /// <summary>
     /// 画面構築
@@ -215,7 +184,7 @@ public partial class EditPage : ContentPage
             CanReorderItems = true,
             BackgroundColor = Colors.White,
             Header = listHeader,
-            ItemTemplate = new DataTemplate(LoadDataTemplate)
+            ItemTemplate = CreateConditionRowTemplate()
         };
         favoritesList.SetBinding(ItemsView.ItemsSourceProperty, "FavoritesSettingsLists");
         favoritesList.SetBinding(VisualElement.IsEnabledProperty, "EnabledFavorite", BindingMode.OneWay);

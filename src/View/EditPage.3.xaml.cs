@@ -1,6 +1,4 @@
 using System;
-using CutSetting;
-using CutSetting.Common;
 using CutSettingTool.ExControl;
 using CutSettingTool.ViewModel;
 using Microsoft.Maui.Controls;
@@ -11,14 +9,6 @@ namespace CutSettingTool.View
     public partial class EditPage : ContentPage
     {
         private static readonly Color CellBackgroundColor = new Color(0.9490196f, 0.9490196f, 0.9490196f, 1f);
-
-        private async void btnFavoriteMenu_Clicked(object sender, EventArgs e)
-        {
-            // If the page is bound to anything other than an EditViewModelBase, the click does
-            // nothing.
-            if (BindingContext is EditViewModelBase vm)
-                await vm.btnFavoriteMenu_ClickedAsync(sender, e);
-        }
 
         private DataTemplate CreateConditionRowTemplate()
         {

@@ -1,6 +1,4 @@
 using CutSettingTool.Common;
-using CutSettingTool.Function;
-using CutSettingTool.Message;
 using CutSettingTool.ViewModel;
 using CommunityToolkit.Mvvm.Messaging;
 
@@ -35,8 +33,8 @@ public partial class OutputTab : ContentView
     /// <param name="e">イベントデータ</param>
     private void CheckBoxParamChanged(object sender, CheckedChangedEventArgs e)
     {
-        // Every check box on this tab calls App.RefreshInfo, so a change to any of them is
+        // Every check box on this tab calls ChangeUI, so a change to any of them is
         // reported the same way no matter which parameter it is bound to.
-        App.RefreshInfo();
+        (BindingContext as EditViewModel)?.ChangeUI();
     }
 }

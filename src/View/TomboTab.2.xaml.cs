@@ -1,8 +1,6 @@
 using System.Globalization;
 using CommunityToolkit.Mvvm.Messaging;
 using CutSettingTool.Common;
-using CutSettingTool.Function;
-using CutSettingTool.Message;
 using CutSettingTool.ViewModel;
 
 namespace CutSettingTool.View;
@@ -13,32 +11,12 @@ namespace CutSettingTool.View;
 public partial class TomboTab : ContentView
 {
     /// <summary>
-    /// コンストラクタ
-    /// </summary>
-    public TomboTab()
-    {
-        InitializeComponent();
-    }
-
-    /// <summary>
     /// 編集画面ビューモデルセット
     /// </summary>
     /// <param name="editViewModel">編集画面ビューモデル</param>
     public void SetViewModel(EditViewModel editViewModel)
     {
         this.BindingContext = editViewModel;
-    }
-
-    /// <summary>
-    /// チェックのオン/オフ
-    /// </summary>
-    /// <param name="sender">センダー</param>
-    /// <param name="e">イベントデータ</param>
-    private void CheckBoxParamChanged(object sender, CheckedChangedEventArgs e)
-    {
-        // Every check box on this tab calls App.RefreshInfo, so a change to any of them is
-        // reported the same way no matter which parameter it is bound to.
-        App.RefreshInfo();
     }
 }
 

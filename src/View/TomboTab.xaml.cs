@@ -1,10 +1,12 @@
+using CutSettingTool.ViewModel;
+
 namespace CutSettingTool.View;
 
 public partial class TomboTab : ContentView
 {
 	/// <summary>
-	/// Panel for registration-mark settings; all state lives in the TomboTabModel set as
-	/// BindingContext.
+	/// Panel for registration-mark settings; its BindingContext is the EditViewModel (set by
+	/// SetViewModel), whose TomboTabModel holds the state.
 	/// </summary>
 	public TomboTab()
 	{
@@ -19,7 +21,7 @@ public partial class TomboTab : ContentView
 	/// <param name="e">CheckedChangedEventArgs</param>
 	public void CheckBoxParamChanged(Object sender, CheckedChangedEventArgs e)
 	{
-		((TomboTabModel)BindingContext).OnCheckBoxParamChanged();
+		(BindingContext as EditViewModel)?.ChangeUI();
 	}
 
 }

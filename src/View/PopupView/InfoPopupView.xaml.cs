@@ -2,7 +2,6 @@ using CommunityToolkit.Maui.Views;
 using CutSettingTool.Common;
 using CutSettingTool.Data;
 using CutSettingTool.Translate;
-using CutSettingTool.View.PartialView;
 using System;
 
 namespace CutSettingTool.View.PopupView;
