@@ -3,7 +3,7 @@
 # Commands are read from standard input (README). Arguments, if any, replace the default "-f <input file list>".
 set -e
 root="$(cd "$(dirname "$0")" && pwd)"
-dotnet build "$root/src/CutSettingTool.csproj" -nologo -v q -clp:ErrorsOnly >&2
+out=$(dotnet build "$root/src/CutSettingTool.csproj" -nologo -v q 2>&1) || { echo "$out" >&2; exit 1; }
 rm -rf "$root/run" && mkdir -p "$root/run/stubs" && cp -r "$root/stubs/host-data" "$root/run/stubs/"
 cd "$root/run"
 export HEADLESS_APPDATA="$root/run/appdata"
