@@ -66,6 +66,7 @@ public class MainWindowTests
     {
         var screen = new AppRun().Run("tap ＋", "check rbtFtColor", "check rbtCmRGB", "tap OK");
         Assert.Contains("== window 1 \"(No name)\" 1000x800 [key]", screen);
+        Assert.Contains("Label \"Set favorites by color\"", screen);
     }
 
     [Fact]
