@@ -26,7 +26,7 @@ public partial class ImportLayerPage : ContentPage
 	{
 		InitializeComponent();
         string modelName = string.Empty;
-        Utility.GetStringFromTagname(DataManager.Instance.ModoInfo?.Machine.Name, ref modelName);
+        Utility.GetStringFromTagname(DataManager.Instance.ModoInfo.Machine.Name, ref modelName);
         BindingContext = new ImportLayerViewModel
         {
             ModelName = modelName,
