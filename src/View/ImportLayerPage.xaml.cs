@@ -85,7 +85,7 @@ public partial class ImportLayerPage : ContentPage
         // レイヤ情報を取得する
         LayerFavorite? favorite = vm.IsFavoriteToolSelected ? FavoriteJson.LayerTool : FavoriteJson.LayerCondition;
         List<LayerList> layerLists = [];
-        foreach (LayerFavoriteList item in favorite?.FavoriteList ?? [])
+        foreach (PresetFavoriteList item in favorite?.FavoriteList ?? [])
         {
             // 値をクラス化して格納
             layerLists.Add(new LayerList

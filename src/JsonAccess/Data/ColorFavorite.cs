@@ -14,21 +14,6 @@ namespace CutSettingTool.JsonAccess.Data
         public ColorMode ColorMode { get; set; }
 
         [JsonPropertyName("favoriteList")]
-        public List<ColorFavoriteList>? FavoriteList { get; set; }
-    }
-
-    public class ColorFavoriteList
-    {
-        [JsonPropertyName("fillColor")]
-        public ColorInfo? FillColor { get; set; }
-
-        [JsonPropertyName("strokeColor")]
-        public ColorInfo? StrokeColor { get; set; }
-
-        [JsonPropertyName("tool")]
-        public string Tool { get; set; } = string.Empty;
-
-        [JsonPropertyName("condition")]
-        public string Condition { get; set; } = string.Empty;
+        public List<PresetFavoriteList>? FavoriteList { get; set; }
     }
 }

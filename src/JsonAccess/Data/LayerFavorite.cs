@@ -8,18 +8,6 @@ namespace CutSettingTool.JsonAccess.Data
     public class LayerFavorite
     {
         [JsonPropertyName("favoriteList")]
-        public List<LayerFavoriteList>? FavoriteList { get; set; }
-    }
-
-    public class LayerFavoriteList
-    {
-        [JsonPropertyName("layerName")]
-        public string LayerName { get; set; } = string.Empty;
-
-        [JsonPropertyName("tool")]
-        public string Tool { get; set; } = string.Empty;
-
-        [JsonPropertyName("condition")]
-        public string Condition { get; set; } = string.Empty;
+        public List<PresetFavoriteList>? FavoriteList { get; set; }
     }
 }
