@@ -201,11 +201,13 @@ namespace CutSettingTool.ViewModel
         {
             // 項目のないファイル（自動作成したプリセットなど）も編集できるように補う
             CutSetting cutSetting = _presetInfoJson.CutSetting;
-            cutSetting.Tombo ??= new Tombo();
+            cutSetting.Tombo ??= new Tombo { TomboDetectionType = TomboDetectionType.kNomalTombo, TomboEdgeCornerType = EdgeCornerType.kMinXMinY, TomboEdgeProcType = EdgeProcType.kEdgeDetProcXYCType };
+            cutSetting.Tiling ??= new Tiling();
+            _presetInfoJson.PlotCutCondition ??= new PlotCutCondition();
             _presetInfoJson.PlotOption ??= new PlotOption();
             PlotOption plotOption = _presetInfoJson.PlotOption;
             plotOption.HeadMove ??= new HeadMove();
-            plotOption.PlotEdge ??= new PlotEdge();
+            plotOption.PlotEdge ??= new PlotEdge { PlotEdgeCornerType = EdgeCornerType.kMinXMinY, PlotEdgeProcType = EdgeProcType.kEdgeDetProcXYCType };
             plotOption.AutoCut ??= new AutoCut();
             plotOption.LongXDivitionCut ??= new LongXDivitionCut();
 
@@ -370,7 +372,8 @@ namespace CutSettingTool.ViewModel
             cutSetting.WidthOffset = ToValue(LayoutTabModel.WidthOffset);
             cutSetting.HeightOffset = ToValue(LayoutTabModel.HeightOffset);
             cutSetting.WidthMagnification = ToValue(LayoutTabModel.WidthMagnification);
-            cutSetting.HeightMagnification = ToValue(LayoutTabModel.HeightMagnification);
+            // 縦横比ロック中は高さも幅と同じ倍率
+            cutSetting.HeightMagnification = ToValue(LayoutTabModel.UnLockRatioCheck ? LayoutTabModel.HeightMagnification : LayoutTabModel.WidthMagnification);
             cutSetting.UnLockRatioCheck = LayoutTabModel.UnLockRatioCheck;
             cutSetting.WidthCopyCount = ToValue(LayoutTabModel.WidthCopyCount);
             cutSetting.HeightCopyCount = ToValue(LayoutTabModel.HeightCopyCount);
@@ -526,13 +529,28 @@ namespace CutSettingTool.ViewModel
         /// <summary>チェックの状態に合わせて入力欄の有効・無効を切り替える</summary>
         public void ChangeUI()
         {
+            // 両方向（TwoWay）でバインドした有効状態は、親の欄が無効の間 false が書き戻されるので、
+            // 条件のないものも含めて全て設定し直す
             // レイアウト
+            LayoutTabModel.EnabledOffset = true;
+            LayoutTabModel.EnabledMagnification = true;
             LayoutTabModel.EnabledMagnificationY = LayoutTabModel.UnLockRatioCheck;
+            LayoutTabModel.EnabledRatioCheck = true;
+            LayoutTabModel.EnabledCopyCountX = true;
+            LayoutTabModel.EnabledCopyCountY = true;
+            LayoutTabModel.EnabledCopyMargin = true;
+            LayoutTabModel.EnabledRotation = true;
+            LayoutTabModel.EnabledMirror = true;
+            LayoutTabModel.EnabledOriginLock = true;
+            LayoutTabModel.EnabledFrame = true;
             LayoutTabModel.EnabledFrameMargin = LayoutTabModel.Frame;
+            LayoutTabModel.EnabledCenterMark = true;
+            LayoutTabModel.EnabledCornerMark = true;
             LayoutTabModel.EnabledMarkSize = LayoutTabModel.CenterMark;
 
             // トンボ
             bool tombo = TomboTabModel.TomboRecognize;
+            TomboTabModel.EnabledTomboRecognize = true;
             TomboTabModel.EnabledTomboNormal = tombo;
             TomboTabModel.EnabledTomboTeaching = tombo;
             TomboTabModel.EnabledTomboLayer = tombo;
