@@ -45,7 +45,6 @@ namespace CommunityToolkit.Maui.Views
         internal Task<object?> Result => _result.Task;
 
         public void Close(object? result = null) => Finish(result, false);
-        public Task CloseAsync(object? result = null, CancellationToken token = default) { Close(result); return Task.CompletedTask; }
 
         /// <summary>A tap outside the popup, allowed only where the popup says so.</summary>
         internal bool Dismiss()
@@ -82,11 +81,10 @@ namespace CommunityToolkit.Maui.Views
         public static readonly BindableProperty HeaderProperty = BindableProperty.Create(nameof(Header), typeof(IView), typeof(Expander),
             propertyChanged: (b, o, n) => ((Expander)b).Relink(o as Element, n as Element));
         public static readonly BindableProperty IsExpandedProperty = BindableProperty.Create(nameof(IsExpanded), typeof(bool), typeof(Expander), false,
-            BindingMode.TwoWay, propertyChanged: (b, o, n) => ((Expander)b).ExpandedChanged?.Invoke(b, EventArgs.Empty));
+            BindingMode.TwoWay);
 
         public IView? Header { get => (IView?)GetValue(HeaderProperty); set => SetValue(HeaderProperty, value); }
         public bool IsExpanded { get => (bool)GetValue(IsExpandedProperty); set => SetValue(IsExpandedProperty, value); }
-        public event EventHandler? ExpandedChanged;
 
         void Relink(Element? old, Element? now)
         {

@@ -102,16 +102,11 @@ namespace CutSettingTool.ViewModel
             ReorderCompletedCommand = new Command(SetOutputOrder);
         }
 
-        /// <summary>機種情報のJSON読み込み</summary>
+        /// <summary>機種情報（起動時に読み込んだもの。各タブと同じ）</summary>
         public bool LoadMachineInfoJson()
         {
-            string filePath = DataManager.Instance.InputFileList.InputFilePaths.MachineInfo;
-            if (!File.Exists(filePath))
-            {
-                return false;
-            }
-            _machineInfoJson = MachineInfoJson.ReadFromJson(filePath);
-            return true;
+            _machineInfoJson = DataManager.Instance.ModoInfo;
+            return _machineInfoJson != null;
         }
 
         /// <summary>カット条件のJSON読み込み</summary>
