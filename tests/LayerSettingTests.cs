@@ -43,18 +43,23 @@ public class LayerSettingTests
         var list = Json(run, "Presets/LayerList.json");
         list["layerList"]!.AsArray().RemoveAt(1);
         File.WriteAllText(Path.Combine(run.Presets, "LayerList.json"), list.ToJsonString());
+        var favorites = Json(run, "Favorite.json");
+        foreach (var name in new[] { "Score", "Fold" })
+            favorites["layerCondition"]!["favoriteList"]!.AsArray().Add(new JsonObject { ["layerName"] = name, ["tool"] = "", ["condition"] = "Standard" });
+        File.WriteAllText(Path.Combine(run.Data, "Favorite.json"), favorites.ToJsonString());
         var original = Directory.GetFiles(run.Presets);
         var screen = run.Run("tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "tap btnRoad", "tap btnOk",
             "tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "check rbtSetConditionTool", "tap btnRoad", "tap btnCancel");
         Assert.Contains("== page ImportLayerPage", screen);
-        Assert.Equal(["Cut", "Crease"], Layers(run));
-        var crease = (string)Json(run, "Presets/LayerList.json")["layerList"]![1]!["layerId"]!;
+        Assert.Equal(["Cut", "Crease", "Score", "Fold"], Layers(run));
+        var ids = Json(run, "Presets/LayerList.json")["layerList"]!.AsArray().Select(l => (string)l!["layerId"]!).ToArray();
+        Assert.Equal(ids.Length, ids.Distinct().Count());
         var added = Assert.Single(Directory.GetFiles(run.Presets).Except(original));
         var favorite = Json(run, Path.Combine("Presets", Path.GetFileName(added)))["favorite"]!;
         Assert.Equal(1, (int)favorite["favoriteConditionSelect"]!);
-        var row = Assert.Single(favorite["favoriteList"]!.AsArray())!;
-        Assert.Equal(crease, (string)row["layerId"]!);
-        Assert.Equal("Standard", (string)row["condition"]!);
+        var rows = favorite["favoriteList"]!.AsArray();
+        Assert.Equal(ids[1..], rows.Select(r => (string)r!["layerId"]!));
+        Assert.All(rows, r => Assert.Equal("Standard", (string)r!["condition"]!));
         Assert.Equal(["Layer sample", "Colour sample", "Auto preset"], PresetNames(run));
     }
 

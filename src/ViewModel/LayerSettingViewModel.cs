@@ -202,6 +202,8 @@ namespace CutSettingTool.ViewModel
             string NewLayerID = string.Empty;
             //レイヤーIDの生成(ミリ秒日時)
             NewLayerID = PresetUtility.MakeLayerIDString();
+            // Pauses after generating a layer id so the next layer added in the same loop gets its own id.
+            Thread.Sleep(1);
 
             //LayerListsに追加
             LayerLists.Add(new LayerList() { LayerName = layerName, LayerID = NewLayerID });
