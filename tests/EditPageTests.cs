@@ -54,12 +54,20 @@ public class EditPageTests
     public void EditShowsTheSavedValuesOkWritesThemAndCancelWritesNothing()
     {
         var run = new AppRun();
+        var machine = Json(run, "MachineInfo.json");
+        machine["toolList"]!.AsArray().Add(new JsonObject { ["<V-CUT>"] = 3 });
+        Write(run, "MachineInfo.json", machine);
+        var layer = Json(run, LayerFile);
+        layer["favorite"]!["favoriteList"]![1]!["tool"] = "<V-CUT>";
+        Write(run, LayerFile, layer);
         var colour = run.Read(ColourFile);
         var screen = run.Run(LayerRowMenu, "choose Edit", "tap expLayoutTab", "check cbxFrame on", "tap OK",
             ColourRowMenu, "choose Edit", "check cbxFavoriteSettings off", "tap Cancel");
-        Assert.Contains("Picker \"Cutter\" of [Cutter|Pen]", screen);
-        Assert.Contains("Picker \"Pen\" of [Cutter|Pen]", screen);
-        Assert.True((bool)Json(run, LayerFile)["cutSetting"]!["isFrame"]!);
+        Assert.Contains("Picker \"Cutter\" of [Cutter|Pen|V_CUT]", screen);
+        Assert.Contains("Picker \"V_CUT\" of [Cutter|Pen|V_CUT]", screen);
+        layer = Json(run, LayerFile);
+        Assert.True((bool)layer["cutSetting"]!["isFrame"]!);
+        Assert.Equal(["<CUTTER>", "<V-CUT>"], layer["favorite"]!["favoriteList"]!.AsArray().Select(r => (string)r!["tool"]!));
         Assert.Equal(colour, run.Read(ColourFile));
     }
 

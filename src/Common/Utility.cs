@@ -608,8 +608,7 @@ namespace CutSettingTool.Common
         /// <returns></returns>
         public static bool GetToolTagnameFromString(string res, ref string tagName)
         {
-            // The reverse of GetStringFromTagname: finds the tag whose localized text equals res.
-            // The hyphen-to-underscore change is not undone here.
+            // The reverse of GetStringFromTagname: finds the tag whose text, made by it, equals res.
             if (string.IsNullOrEmpty(res) == true)
             {
                 return false;
@@ -621,10 +620,11 @@ namespace CutSettingTool.Common
 
             // タグ名取得
             string tag = string.Empty;
+            string text = string.Empty;
             // When two tags share the same text, the first tag in tool-list order wins.
             for (int i = 0; i < tagList.Count(); i++)
             {
-                if (res == LocalizationManager.GetString(tagList[i]))
+                if (GetStringFromTagname(tagList[i], ref text) && res == text)
                 {
                     tag = tagList[i];
                     break;

@@ -176,9 +176,11 @@ namespace CutSettingTool.ViewModel
             Utility.GetToolTagList(ref tagList);
 
             ToolList.Clear();
+            string toolName = string.Empty;
             for (int i = 0; i < tagList.Count; i++)
             {
-                ToolList.Add(LocalizationManager.GetString(tagList[i]));
+                Utility.GetStringFromTagname(tagList[i], ref toolName);
+                ToolList.Add(toolName);
             }
 
             OutputConditionsList.Clear();
