@@ -91,6 +91,19 @@ public class DefaultColorSetTests
     }
 
     [Fact]
+    public void AFavouriteSectionWithoutListLeavesOnlyTheOtherToChoose()
+    {
+        var run = new AppRun();
+        var favourites = Json(run, "Favorite.json");
+        favourites["colorTool"]!.AsObject().Remove("favoriteList");
+        File.WriteAllText(Path.Combine(run.Data, "Favorite.json"), favourites.ToJsonString());
+        var screen = run.Run("tap btnDefoultColorSet", "tap btnFromFavorite", "tap Add", "tap btnOk", "quit");
+
+        Assert.Contains("RadioButton \"Tool\" ( ) group=SetConditions [disabled]", screen);
+        Assert.Contains("\"Auto preset\"", After(screen, "tap btnOk"));
+    }
+
+    [Fact]
     public void DuplicateColourSetAndBadSelectionsAreRefused()
     {
         var run = new AppRun();

@@ -115,6 +115,35 @@ public class EditPageTests
     }
 
     [Fact]
+    public void NullSearchPositionsReadAsTheirDefaults()
+    {
+        var run = new AppRun();
+        var machine = Json(run, "MachineInfo.json");
+        machine["tomboDetectInfo"]!["searchPlaceType"] = null;
+        Write(run, "MachineInfo.json", machine);
+        var preset = Json(run, LayerFile);
+        preset["cutSetting"]!["tombo"]!["tomboFirstSearchPos"] = null;
+        Write(run, LayerFile, preset);
+        var screen = run.Run(LayerRowMenu, "choose Edit", "tap OK");
+        Assert.Contains("name=lblModelName \"Model X\"", screen);
+        Assert.Equal(5, (int)Json(run, LayerFile)["cutSetting"]!["tombo"]!["tomboFirstSearchPos"]!);
+    }
+
+    [Fact]
+    public void MachineWithoutSomeTomboSectionsStillOpensTheTomboTab()
+    {
+        foreach (var missing in new[] { new[] { "tomboDetectInfo", "tomboFunction" }, ["tomboType"] })
+        {
+            var run = new AppRun();
+            var machine = Json(run, "MachineInfo.json");
+            foreach (var section in missing) machine.AsObject().Remove(section);
+            Write(run, "MachineInfo.json", machine);
+            var screen = run.Run(LayerRowMenu, "choose Edit", "tap expTomboTab");
+            Assert.Contains("name=cbxTomboRecognize", screen);
+        }
+    }
+
+    [Fact]
     public void MachineFlagsHideTomboOutputAndFrame()
     {
         var run = new AppRun();

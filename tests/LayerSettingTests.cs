@@ -26,6 +26,20 @@ public class LayerSettingTests
     }
 
     [Fact]
+    public void UnreadableLayerListAndAFavouriteSectionWithoutListStillOpenTheLayerWindowAndTheEditPage()
+    {
+        var run = new AppRun();
+        File.WriteAllText(Path.Combine(run.Presets, "LayerList.json"), "null");
+        var favourites = Json(run, "Favorite.json");
+        favourites["layerTool"]!.AsObject().Remove("favoriteList");
+        File.WriteAllText(Path.Combine(run.Data, "Favorite.json"), favourites.ToJsonString());
+        var screen = run.Run("tap btnLayerSetting", "tap btnPlus", "type entNewName Score", "tap OK", "tap btnOk", "tap #17", "choose Edit");
+        Assert.Equal(["Score"], Layers(run));
+        Assert.Contains("== page EditPage", screen);
+        Assert.DoesNotContain("unhandled", screen);
+    }
+
+    [Fact]
     public void DeletingAUsedLayerDeletesItsPresetOnOk()
     {
         var run = new AppRun();

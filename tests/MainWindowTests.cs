@@ -150,6 +150,37 @@ public class MainWindowTests
     }
 
     [Fact]
+    public void ImportStoppedByANewerPresetKeepsTheEarlierOnesListedWithTheirNewLayer()
+    {
+        var run = new AppRun();
+        var layers = Json(run, "Presets/LayerList.json");
+        layers["layerList"] = new JsonArray(new JsonObject { ["layerId"] = "L1", ["layerName"] = "Extra" });
+        var preset = Json(run, "Presets/20240101120000000.json");
+        foreach (var row in preset["favorite"]!["favoriteList"]!.AsArray()) row!["layerId"] = "L1";
+        var archive = Path.Combine(run.Dir, "mixed.fcp");
+        using (var zip = System.IO.Compression.ZipFile.Open(archive, System.IO.Compression.ZipArchiveMode.Create))
+        {
+            void Add(string name, JsonNode json)
+            {
+                using var writer = new StreamWriter(zip.CreateEntry(name).Open());
+                writer.Write(json.ToJsonString());
+            }
+            Add("LayerList.json", layers);
+            foreach (var name in new[] { "A1", "A2", "A3" }) Add(name + ".json", preset);
+            preset["schemaVersion"] = "1.10";
+            Add("B.json", preset);
+        }
+        var screen = run.Run(FileMenu, "choose Import", "answer " + archive);
+        Assert.Contains("A preset to import was saved by a newer version", screen);
+        var imported = Directory.GetFiles(run.Presets, "2*.json").Select(Path.GetFileNameWithoutExtension).Except(["20240101120000000", "20240101120000001"]).ToList();
+        Assert.NotEmpty(imported);
+        var listed = Json(run, "Presets/PresetList.json")["presetList"]!.AsArray().Select(p => (string)p!["presetId"]!);
+        Assert.Subset(listed.ToHashSet(), imported.ToHashSet());
+        var extra = Json(run, "Presets/LayerList.json")["layerList"]!.AsArray().Single(l => (string)l!["layerName"]! == "Extra")!;
+        Assert.All(imported, id => Assert.Equal((string)extra["layerId"]!, (string)Json(run, $"Presets/{id}.json")["favorite"]!["favoriteList"]![0]!["layerId"]!));
+    }
+
+    [Fact]
     public void ImportOfAnotherModelsArchiveIsRefused()
     {
         var run = new AppRun();

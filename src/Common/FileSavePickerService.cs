@@ -75,7 +75,12 @@ public static class FileSavePickerService
             currentViewController = currentViewController.PresentedViewController;
         }
 
-        // If no key window or root controller is found, nothing is presented.
-        currentViewController?.PresentViewController(picker, true, null);
+        // Without a key window or root controller nothing can be presented, so the caller is told
+        // instead of waiting for a picker that never shows.
+        if (currentViewController == null)
+        {
+            throw new InvalidOperationException("No window to present the save picker from.");
+        }
+        currentViewController.PresentViewController(picker, true, null);
     }
 }

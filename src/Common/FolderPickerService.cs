@@ -100,7 +100,14 @@ public static class FolderPickerService
             currentViewController = currentViewController.PresentedViewController;
         }
 
-        currentViewController?.PresentViewController(_picker, true, null);
+        // Without a key window or root controller nothing can be presented, so the caller is told
+        // instead of waiting for a picker that never shows.
+        if (currentViewController == null)
+        {
+            CleanupPicker();
+            throw new InvalidOperationException("No window to present the folder picker from.");
+        }
+        currentViewController.PresentViewController(_picker, true, null);
 
         return await tcs.Task;
     }

@@ -165,11 +165,7 @@ namespace CutSettingTool.Common
 
         public static readonly string MinLineLength = LocalizationManager.GetString("MinLineLength");
 
-        /// <summary>
-        /// This field reads the "R100Over" key, so it shows the same text as R100Over, not a label
-        /// of its own.
-        /// </summary>
-        public static readonly string MinLineAngle = LocalizationManager.GetString("R100Over");
+        public static readonly string MinLineAngle = LocalizationManager.GetString("MinLineAngle");
 
         public static readonly string SplitBasePoint = LocalizationManager.GetString("SplitBasePoint");
 

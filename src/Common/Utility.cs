@@ -665,11 +665,11 @@ namespace CutSettingTool.Common
                     tempTagName = tag;
 
                     // Only keys that contain "<" count as tags. A tag without a localized text is
-                    // left out.
+                    // left out; like GetStringFromTagname, "a-b" is looked up as "a_b".
                     if (tempTagName.Contains("<"))
                     {
                         tempTagName = tempTagName.Trim('<', '>');
-                        if (string.IsNullOrEmpty(LocalizationManager.GetString(tempTagName)))
+                        if (string.IsNullOrEmpty(LocalizationManager.GetString(tempTagName.Replace("-", "_"))))
                         {
                             // 取得失敗したらスキップ
                             continue;

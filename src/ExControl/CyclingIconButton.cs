@@ -85,7 +85,7 @@ namespace CutSettingTool.ExControl
         {
             base.OnParentSet();
             if (IconPairs != null && IconPairs.Count > 0)
-                Source = IconPairs[CurrentIndex % IconPairs.Count].Normal;
+                UpdateIcon();
         }
 
         /// <summary>

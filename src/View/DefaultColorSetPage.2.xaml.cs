@@ -126,11 +126,10 @@ public partial class DefaultColorSetPage : ContentPage
     }
 
     /// <summary>
-    /// Cancel and OK run the same steps, so Cancel does not undo edits already made to the lists.
+    /// Cancel closes without saving the lists; only OK writes them to the configuration.
     /// </summary>
     private void btnCancel_Clicked(object sender, EventArgs e)
     {
-        DefaultSetting.SetDefaultColorConfig();
         Navigation.PopModalAsync();
     }
 

@@ -500,8 +500,8 @@ public partial class DefaultColorSetPage : ContentPage
         foreach (var pre in previewData)
         {
             var layerRef = pre.LayerRef;
-            // Rows with no name are left out of the export.
-            if (pre.Name == null)
+            // Rows with no name or no layer are left out of the export.
+            if (pre.Name == null || layerRef == null)
             {
                 continue;
             }
@@ -524,7 +524,6 @@ public partial class DefaultColorSetPage : ContentPage
                     asNum = "2";
                     asStartMode = "0";
                 }
-                // Null is checked only here; the later uses of layerRef assume it is not null.
                 if (layerRef == null || layerRef.Use == "false")
                 {
                     asNum = "0";
@@ -1084,13 +1083,13 @@ public partial class DefaultColorSetPage : ContentPage
 
         try
         {
-            // A failed save is only written to the console and the page still closes, so the user
-            // gets no sign of the failure.
+            // A failed save is shown and the page stays open.
             xDoc.Save(filePath);
         }
         catch (Exception ex)
         {
-            Console.WriteLine($"投げた{ex}");
+            await DisplayAlert("エラー", ex.Message, "ok");
+            return;
         }
 
         Close();

@@ -233,7 +233,7 @@ public partial class EditPage : ContentPage
         var GroupColor = await LayerCtrl.LayerDataCreate(GetType());
 
         //選択した色を同じレイヤーにしてファイルを作成
-        var includeLayreList = GroupColor.SelectMany(x => x.Value).Distinct().Reverse();
+        var includeLayreList = GroupColor.Select(x => x.Key).Distinct().Reverse();
         string path = Case.Job.CurrentPreset.IniLayerPresetPath;
 
         foreach (string item in includeLayreList)

@@ -184,7 +184,7 @@ public partial class EditPage : ContentPage
             {
                 var trace = new System.Diagnostics.StackTrace(ex, true);
                 trace.GetFrame(0);
-                MessageBox.Show($"{ex.Message}StackTrace= {ex.StackTrace} {Path.Combine(Path.GetDirectoryName(trace.GetFrame(0).GetFileName()), Path.GetFileName(trace.GetFrame(0).GetFileName()))}" +
+                MessageBox.Show($"{ex.Message}StackTrace= {ex.StackTrace} {Path.Combine(Path.GetDirectoryName(trace.GetFrame(0).GetFileName()) ?? string.Empty, Path.GetFileName(trace.GetFrame(0).GetFileName()) ?? string.Empty)}" +
                                 $"{trace.GetFrame(0).GetFileLineNumber()}行目");
             }
         }

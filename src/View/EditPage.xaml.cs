@@ -89,8 +89,8 @@ public partial class EditPage : ContentPage
                 _editViewModel.VisibleConditionNameSpecification = false;
             }
 
-            // トンボがどれもなければ非表示
-            if (!(_editViewModel._machineInfoJson.TomboType.SquareTombo ||
+            // トンボがどれもなければ非表示(項目自体がなければ、タブのモデルと同じく既定の表示のまま)
+            if (_editViewModel._machineInfoJson.TomboType != null && !(_editViewModel._machineInfoJson.TomboType.SquareTombo ||
                 _editViewModel._machineInfoJson.TomboType.OutTombo ||
                 _editViewModel._machineInfoJson.TomboType.InTombo ||
                 _editViewModel._machineInfoJson.TomboType.GravoTombo ||

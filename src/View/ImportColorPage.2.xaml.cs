@@ -140,8 +140,8 @@ public partial class ImportDefaultPage : ContentPage
         {
             foreach (Common.Design design in layer.Designs.Values)
             {
-                // With all four flags false the key is the layer number, so a second design on the
-                // same layer makes displaydList.Add throw on the duplicate key.
+                // With all four flags false the key is the layer number, so the layer's first design
+                // stands for it in displaydList.
                 int key = GetFavoriteKey(
                     vm.IsFavoriteToolSelected,// お気に入りのツールを表示させる
                     vm.IsFavoriteConditionSelected,// お気に入りのカット条件を表示させる
@@ -179,7 +179,7 @@ public partial class ImportDefaultPage : ContentPage
                     && vm.EnableToolSelected == false
                     && vm.EnableConditionSelected == false)
                     {
-                        displaydList.Add(key, new ColorInportList
+                        displaydList.TryAdd(key, new ColorInportList
                         {
                             No = ++no,
                             CheckEnable = true,
@@ -444,8 +444,9 @@ public partial class ImportDefaultPage : ContentPage
 
         private void Item_PropertyChanged(object? sender, PropertyChangedEventArgs e)
         {
-            // Setting IsCheck inside UpdateCheckAll raises PropertyChanged again and calls back
-            // into it. The cycle only stops when the values stop changing.
+            // A check change, by the user or by UpdateCheckAll itself, must not run the check pass
+            // again: it would undo the user's choice or flip a row without end.
+            if (e.PropertyName == nameof(ColorInportList.IsCheck)) return;
             UpdateCheckAll();
         }
 

@@ -76,7 +76,7 @@ public partial class ImportDefaultPage : ContentPage
 				LoadFavoriteColorsJson();
 				// With no tool favourites, tool selection is disabled and the condition option
 				// stays checked. The condition check below runs only when tool favourites exist.
-				if (FavoriteJson.ColorTool == null || FavoriteJson.ColorTool.FavoriteList.Count < 1)
+				if (FavoriteJson.ColorTool == null || (FavoriteJson.ColorTool.FavoriteList?.Count ?? 0) < 1)
 				{
 					_viewModel.EnableToolSelected = false;
 				}
@@ -84,7 +84,7 @@ public partial class ImportDefaultPage : ContentPage
 				{
 					// When tool favourites exist but condition favourites don't, selection
 					// switches to the tool list so the dialog opens on a list that has entries.
-					if (FavoriteJson.ColorCondition == null || FavoriteJson.ColorCondition.FavoriteList.Count < 1)
+					if (FavoriteJson.ColorCondition == null || (FavoriteJson.ColorCondition.FavoriteList?.Count ?? 0) < 1)
 					{
 						_viewModel.EnableConditionSelected = false;
 						rbtSetConditionTool.IsChecked = true;

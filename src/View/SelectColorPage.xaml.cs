@@ -35,6 +35,11 @@ public partial class SelectColorPage : ContentPage
     /// <param name="e">イベントデータ</param>
     private void btnOK_Clicked(object sender, EventArgs e)
     {
+        // With no colour selected the page stays open.
+        if (colorCollectionView.SelectedItem == null)
+        {
+            return;
+        }
         SelectedColor = (ColorItem)colorCollectionView.SelectedItem;
 
         SelectedColor.IsSpotColor = cbxSetSpotColor.IsChecked;

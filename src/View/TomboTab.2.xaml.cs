@@ -101,15 +101,16 @@ public class DecimalDigitLimitBehavior : Behavior<Entry>
             return;
         }
 
-        Validate(entry.Text, e.OldTextValue);
+        Validate(entry, entry.Text, e.OldTextValue);
     }
 
     /// <summary>
     /// 入力値の検証
     /// </summary>
+    /// <param name="entry">対象Entryオブジェクト</param>
     /// <param name="text">入力値</param>
     /// <param name="oldtext">直前の入力値</param>
-    private void Validate(string text, string? oldtext)
+    private void Validate(Entry entry, string text, string? oldtext)
     {
         // Only a leading sign and a decimal point are allowed, parsed with the invariant culture.
         // The separator must therefore be '.', and thousands commas, exponents or spaces make the
@@ -131,7 +132,7 @@ public class DecimalDigitLimitBehavior : Behavior<Entry>
 
         if (text == null)
         {
-            RevertToOldText(oldtext!);
+            RevertToOldText(entry, oldtext!);
         }
         else if (text.EndsWith(".0"))
         {
@@ -141,23 +142,24 @@ public class DecimalDigitLimitBehavior : Behavior<Entry>
         {
             //double型でパースできない値を入力した際は、1つ前の入力値に戻す。
             //double型の上限桁数を超える値を入力した際は、1つ前の入力値に戻す。
-            RevertToOldText(oldtext!);
+            RevertToOldText(entry, oldtext!);
         }
         else if (digitCount > this.DecimalDigits)
         {
             // The parsed value is rounded to the allowed digits. For example with DecimalDigits 2,
             // "1.239" becomes "1.24".
             text = inputValue.ToString("F" + this.DecimalDigits.ToString());
-            RevertToOldText(text);
+            RevertToOldText(entry, text);
         }
     }
 
     /// <summary>
     /// 以前のテキストに戻す
     /// </summary>
+    /// <param name="entry">対象Entryオブジェクト</param>
     /// <param name="oldText">以前のテキスト</param>
-    private void RevertToOldText(string oldText)
+    private void RevertToOldText(Entry entry, string oldText)
     {
-        BindingContext = oldText;
+        entry.Text = oldText;
     }
 }

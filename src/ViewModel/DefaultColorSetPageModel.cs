@@ -97,10 +97,11 @@ namespace CutSettingTool.ViewModel
 
             if (colorListJson != null && colorListJson.RGBcolorSet != null)
             {
+                // Null entries are dropped from the JSON set too, so the view list and the JSON
+                // set keep matching indexes for edit and delete.
+                colorListJson.RGBcolorSet.RemoveAll(item => item == null);
                 for (int i = 0; i < colorListJson.RGBcolorSet.Count; ++i)
                 {
-                    // Null entries are skipped, so the view list can be shorter than the JSON set
-                    // and indexes no longer line up.
                     if (colorListJson.RGBcolorSet[i] != null)
                     {
                         // A missing fill or stroke still yields an empty ColorItem, so Paint and
@@ -132,6 +133,7 @@ namespace CutSettingTool.ViewModel
 
             if (colorListJson != null&&colorListJson.CMYKcolorSet != null)
             {
+                colorListJson.CMYKcolorSet.RemoveAll(item => item == null);
                 for (int i = 0; i < colorListJson.CMYKcolorSet.Count; ++i)
                 {
                     if (colorListJson.CMYKcolorSet[i] != null)
@@ -475,7 +477,7 @@ namespace CutSettingTool.ViewModel
             {
                 isColorToolCount = false;
             }
-            else if (favoriteJson.ColorTool.FavoriteList!.Count() < 1)
+            else if ((favoriteJson.ColorTool.FavoriteList?.Count() ?? 0) < 1)
             {
                 isColorToolCount = false;
             }
@@ -483,7 +485,7 @@ namespace CutSettingTool.ViewModel
             {
                 isColorConditionCount = false;
             }
-            else if (favoriteJson.ColorCondition.FavoriteList!.Count() < 1)
+            else if ((favoriteJson.ColorCondition.FavoriteList?.Count() ?? 0) < 1)
             {
                 isColorConditionCount = false;
             }
@@ -546,8 +548,12 @@ namespace CutSettingTool.ViewModel
                 colorFavorite = favoriteJson.ColorCondition;
             }
 
-            // Throws if the chosen favourite group is null; IsColorFavoriteLoad checks only that
-            // one of the two groups has entries.
+            // IsColorFavoriteLoad checks only that one of the two groups has entries, so the chosen
+            // one may be missing; then there is nothing to build a preset from.
+            if (colorFavorite?.FavoriteList == null)
+            {
+                return false;
+            }
             autoCreatePresetInfoJson.Preset.ColorMode = colorFavorite.ColorMode;
 
 

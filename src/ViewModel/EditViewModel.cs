@@ -165,7 +165,7 @@ namespace CutSettingTool.ViewModel
             {
                 return false;
             }
-            _layerListJson = LayerListJson.ReadFromJson(filePath);
+            _layerListJson = LayerListJson.ReadFromJson(filePath) ?? new LayerListJson();
             return true;
         }
 

@@ -61,9 +61,9 @@ namespace CutSettingTool.ViewModel
             {
                 return false;
             }
-            // layerListJson may come back null; the check below guards the copy, but later methods
-            // use layerListJson without checking.
-            layerListJson = LayerListJson.ReadFromJson(JSON);
+            // A file that reads as null leaves an empty list, as a missing file does, since later
+            // methods use layerListJson without checking.
+            layerListJson = LayerListJson.ReadFromJson(JSON) ?? new LayerListJson();
 
             //LayerListの内容をLayerLists(View用)にコピー
             LayerLists.Clear();
@@ -529,7 +529,7 @@ namespace CutSettingTool.ViewModel
             {
                 isFavoriteTool = false;
             }
-            else if (favoriteJson.LayerTool.FavoriteList.Count() < 1)
+            else if ((favoriteJson.LayerTool.FavoriteList?.Count() ?? 0) < 1)
             {
                 isFavoriteTool = false;
             }
@@ -538,7 +538,7 @@ namespace CutSettingTool.ViewModel
             {
                 isFavoriteCondition = false;
             }
-            else if (favoriteJson.LayerCondition.FavoriteList.Count() < 1)
+            else if ((favoriteJson.LayerCondition.FavoriteList?.Count() ?? 0) < 1)
             {
                 isFavoriteCondition = false;
             }
@@ -606,6 +606,11 @@ namespace CutSettingTool.ViewModel
             else
             {
                 afavorite = favoriteJson.LayerCondition;
+            }
+            // A favourites file without the chosen section gives nothing to build a preset from.
+            if (afavorite?.FavoriteList == null)
+            {
+                return false;
             }
 
             string layerID = string.Empty;

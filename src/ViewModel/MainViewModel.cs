@@ -321,13 +321,13 @@ namespace CutSettingTool.ViewModel
                 return false;
             }
 
-            // The copy is made before the version check, so a refused newer-version preset leaves
-            // the copied file behind under the new id.
+            // The copy is made before the version check, so a refused preset's copy is deleted again.
             File.Copy(presetFilePath, copyPresetPath, true);
 
             PresetInfoJson presetJsonData = PresetInfoJson.ReadFromJson(copyPresetPath);
             if (presetJsonData == null || presetJsonData.Preset == null)
             {
+                File.Delete(copyPresetPath);
                 return false;
             }
             //Verチェック
@@ -336,6 +336,7 @@ namespace CutSettingTool.ViewModel
                 //State M_PresetVersionCopyErr
                 //バージョンに不足があるため更新できません。
                 errMsg = LocalizationManager.GetString("M_PresetVersionCopyErr");
+                File.Delete(copyPresetPath);
                 return false;
             }
             presetJsonData.Preset.PresetName = newPresetName;
@@ -510,6 +511,12 @@ namespace CutSettingTool.ViewModel
                 if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
                 {
                     //State M_PresetVersionImportErr
+                    // The presets imported before this one are already written and listed, so the
+                    // layer list and the preset list are saved for them.
+                    targetLayerListJson.FileVersion = "1.00";
+                    targetLayerListJson.Application = DataManager.Instance.InputFileList.Application;
+                    targetLayerListJson.WriteToJson(targetLayerListPath);
+                    WritePrisetListJson();
                     System.IO.Directory.Delete(importTmpPath, true);
                     //バージョンが古い為、取り込みが出来ません。
                     errMsg = LocalizationManager.GetString("M_PresetVersionImportErr");
@@ -599,10 +606,9 @@ namespace CutSettingTool.ViewModel
             {
                 for(int j=0; presetNameListJsonTemp.Count() > j; j++)
                 {
-                    // Entries are matched by name, not id, so two presets with the same name both
-                    // map to the first stored entry and the list can gain a duplicate and lose the
-                    // other.
-                    if (ConditionPresetLists[i].PresetInfo.PresetName == presetNameListJsonTemp[j].PresetName)
+                    // Entries are matched by id, so two presets with the same name keep their own
+                    // entries.
+                    if (ConditionPresetLists[i].PresetInfo.PresetID == presetNameListJsonTemp[j].PresetID)
                     {
                         presetNameListJson.PresetLists.Add(presetNameListJsonTemp[j]);
                         break;

@@ -33,8 +33,8 @@ namespace CutSettingTool.ViewModel {
                                      modoTomboType.GravoTombo | modoTomboType.GravoCameraTombo | modoTomboType.FreeTombo;
                 VisibleTomboTeaching = modoTomboType.TeachingTombo;
                 VisibleTomboLayer = modoTomboType.DesignatedLayerTombo;
-                VisibleTomboSizeAdjust = modoTomboDetectInfo.SizeAdjust;
-                VisibleTomboIDMode = modoTomboFunction.PatternTombo;
+                VisibleTomboSizeAdjust = modoTomboDetectInfo?.SizeAdjust ?? VisibleTomboSizeAdjust;
+                VisibleTomboIDMode = modoTomboFunction?.PatternTombo ?? VisibleTomboIDMode;
                 VisibleTeaching = modoTomboType.TeachingTombo;
             }
 
@@ -55,7 +55,7 @@ namespace CutSettingTool.ViewModel {
                 // The first location's label is shown only when a second location exists. With
                 // just one location, the label is left off.
                 VisibleTomboDetectionlocation1Label = VisibleTomboDetectionlocation2;
-                VisibleTomboDetectionlocation4 = modoTomboType.TeachingTombo;
+                VisibleTomboDetectionlocation4 = modoTomboType?.TeachingTombo ?? VisibleTomboDetectionlocation4;
                 // These flags default to false, so at most one search-type layout is shown. If
                 // SearchPlaceType matches none of these six, none is shown.
                 VisibleTomboSearchType0 = modoTomboDetectInfo.SearchPlaceType == TomboSearchPosType.RollInOutTomboSearchType;

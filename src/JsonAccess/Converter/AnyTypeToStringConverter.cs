@@ -12,6 +12,9 @@ namespace CutSettingTool.JsonAccess.Converter
         #region プロパティ
         #endregion
 
+        // Without this the serializer leaves a JSON null as null and never calls Read for it.
+        public override bool HandleNull => true;
+
         #region 読み込みメソッド
         public override string Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {

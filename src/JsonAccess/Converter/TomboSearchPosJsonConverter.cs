@@ -5,8 +5,8 @@ using System.Text.Json.Serialization;
 namespace CutSettingTool.JsonAccess.Converter
 {
     /// <summary>
-    /// Maps the numeric JSON code to TomboSearchPos. The token is read directly as a number, and an
-    /// unknown code reads as kTomboSearch4.
+    /// Maps the numeric JSON code to TomboSearchPos. A null or unknown code reads as
+    /// kTomboSearch4.
     /// </summary>
     class TomboSearchPosJsonConverter : JsonConverter<TomboSearchPos>
     {
@@ -18,6 +18,7 @@ namespace CutSettingTool.JsonAccess.Converter
         {
             TomboSearchPos retValue = TomboSearchPos.kTomboSearch4;
 
+            if (reader.TokenType != JsonTokenType.Null)
             {
                 var value = reader.GetInt32();
                 retValue = (TomboSearchPos)Enum.ToObject(typeof(TomboSearchPos), value);

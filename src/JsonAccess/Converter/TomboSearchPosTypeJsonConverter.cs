@@ -5,8 +5,8 @@ using System.Text.Json.Serialization;
 namespace CutSettingTool.JsonAccess.Converter
 {
     /// <summary>
-    /// Maps the numeric JSON code to TomboSearchPosType. The token is read directly as a number,
-    /// and an unknown code reads as RollInOutTomboSearchType.
+    /// Maps the numeric JSON code to TomboSearchPosType. A null or unknown code reads as
+    /// RollInOutTomboSearchType.
     /// </summary>
     class TomboSearchPosTypeJsonConverter : JsonConverter<TomboSearchPosType>
     {
@@ -18,6 +18,7 @@ namespace CutSettingTool.JsonAccess.Converter
         {
             TomboSearchPosType retValue = TomboSearchPosType.RollInOutTomboSearchType;
 
+            if (reader.TokenType != JsonTokenType.Null)
             {
                 var value = reader.GetInt32();
                 retValue = (TomboSearchPosType)Enum.ToObject(typeof(TomboSearchPosType), value);

@@ -17,20 +17,18 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             // The exact-type check keeps the fixed property list below from being used for a
             // derived type. A subclass instance is looked up by its runtime type, so members added
             // by the subclass are not dropped.
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ApplicationInfo))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                // The cast relies on the runtime type's metadata being typed as
-                // JsonTypeInfo<ApplicationInfo>. A runtime type that this context does not know
-                // makes GetTypeInfo fail before anything is written for it.
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ApplicationInfo> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ApplicationInfo>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                // A runtime type that this context does not know makes GetTypeInfo fail before
+                // anything is written for it.
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Key!);
             // A null string passed to WriteStringValue is written as JSON null, so the
             // null-forgiving operator only quiets the compiler. The key is still emitted.
@@ -56,14 +54,13 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ColorInfo))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorInfo> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorInfo>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Name!);
             writer.WriteStringValue(value.Name!);
             writer.WritePropertyName(PropName_Color!);
@@ -83,14 +80,13 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ColorListJson))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorListJson> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorListJson>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Version!);
             writer.WriteStringValue(value.Version!);
             writer.WritePropertyName(PropName_Info!);
@@ -119,14 +115,13 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ColorSet))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorSet> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorSet>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Name!);
             writer.WriteStringValue(value.Name!);
             writer.WritePropertyName(PropName_ColorList!);

@@ -17,16 +17,15 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             // Derived CutCondition instances are delegated to the metadata for their runtime type,
             // so subclass members are serialized too.
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.CutCondition))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.CutCondition> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.CutCondition>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Name!);
             writer.WriteStringValue(value.Name!);
             writer.WritePropertyName(PropName_Path!);
@@ -61,14 +60,13 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.CutConditionJson))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.CutConditionJson> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.CutConditionJson>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Version!);
             writer.WriteStringValue(value.Version!);
             writer.WritePropertyName(PropName_CutList!);

@@ -18,16 +18,15 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             // Only an exact ColorInfo uses the fixed two-key layout below. Any subclass is
             // serialized through its own metadata.
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ColorInfo))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorInfo> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorInfo>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Name!);
             writer.WriteStringValue(value.Name!);
             writer.WritePropertyName(PropName_Color!);
@@ -47,14 +46,13 @@ namespace CutSettingTool.JsonAccess.Data {
                 writer.WriteNullValue();
                 return;
             }
-            writer.WriteStartObject();
             if (value.GetType() != typeof(global::CutSettingTool.JsonAccess.Data.ColorSet))
             {
                 global::System.Text.Json.Serialization.Metadata.JsonTypeInfo runtimeTypeInfo = GetTypeInfo(value.GetType());
-                global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorSet> fastPathTypeInfo = (global::System.Text.Json.Serialization.Metadata.JsonTypeInfo<global::CutSettingTool.JsonAccess.Data.ColorSet>)runtimeTypeInfo;
-                fastPathTypeInfo.SerializeHandler!(writer, value);
+                global::System.Text.Json.JsonSerializer.Serialize(writer, value, runtimeTypeInfo);
                 return;
             }
+            writer.WriteStartObject();
             writer.WritePropertyName(PropName_Name!);
             writer.WriteStringValue(value.Name!);
             writer.WritePropertyName(PropName_ColorList!);
