@@ -33,9 +33,9 @@ public class LayerSettingTests
         var favourites = Json(run, "Favorite.json");
         favourites["layerTool"]!.AsObject().Remove("favoriteList");
         File.WriteAllText(Path.Combine(run.Data, "Favorite.json"), favourites.ToJsonString());
-        var screen = run.Run("tap btnLayerSetting", "tap btnPlus", "type entNewName Score", "tap OK", "tap btnOk", "tap #17", "choose Edit");
-        Assert.Equal(["Score"], Layers(run));
+        var screen = run.Run("tap #17", "choose Edit", "tap Cancel", "tap btnLayerSetting", "tap btnPlus", "type entNewName Score", "tap OK", "tap btnOk");
         Assert.Contains("== page EditPage", screen);
+        Assert.Equal(["Score"], Layers(run));
         Assert.DoesNotContain("unhandled", screen);
     }
 
