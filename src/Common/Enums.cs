@@ -1,203 +1,613 @@
-namespace CutSettingTool.Common
+namespace CutSettingTool.Common 
 {
+
     /// <summary>
-    /// Converts a Unit to its text. Any value not listed gives an empty string.
+    /// DeviceAppアプリモード
     /// </summary>
-    public static class UnitEnum
+    public enum AppMode
     {
-        public static string ToStr(this Unit unit)
-        {
-            string ret = string.Empty;
-            switch (unit)
-            {
-                case Unit.Mm:
-                    ret = "mm";
-                    break;
-                case Unit.Inch:
-                    ret = "Inch";
-                    break;
-                default:
-                    break;
-            }
-            return ret;
-        }
+        /// <summary>
+        /// GetAppMode matches these names while ignoring case, and falls back to fc.
+        /// </summary>
+        Ost,
+
+        fc,
     }
+
     /// <summary>
-    /// Converts head move points to and from localized text. The text from ToStr matches in FromStr
-    /// only while both read the same resource keys in the same language.
+    /// 注意項目
     /// </summary>
-    public static class HeadMovePointEnum
+    public enum CautionType
     {
-        public static string ToStr(this HeadMovePoint headMovePoint)
-        {
-            string ret = string.Empty;
-            switch (headMovePoint)
-            {
-                case HeadMovePoint.kHeadMoveOriginType:
-                    ret = Translate.LocalizationManager.GetString("HeadMoveOriginType");
-                    break;
-                case HeadMovePoint.kHeadMoveMaxTypeW:
-                    ret = Translate.LocalizationManager.GetString("HeadMoveMaxTypeW");
-                    break;
-                case HeadMovePoint.kHeadMoveMaxTypeH:
-                    ret = Translate.LocalizationManager.GetString("HeadMoveMaxTypeH");
-                    break;
-                default:
-                    break;
-            }
-            return ret;
-        }
+        /// <summary>
+        /// 無し
+        /// </summary>
+        None = 0,
+        /// <summary>
+        /// カラー混在ありメッセージ
+        /// </summary>
+        ColorModeMix 
+    }
+
+    /// <summary>
+    /// カラーモード
+    /// </summary>
+    public enum ColorMode
+    {
+        /// <summary>
+        /// CMYK
+        /// </summary>
+        CMYK = 0,
 
         /// <summary>
-        /// Reverse lookup by comparing against the current language's strings. Anything unmatched,
-        /// including empty text or text from another language, falls back to the origin type.
+        /// RGB
         /// </summary>
-        public static HeadMovePoint FromStr(string str)
-        {
-            // The origin text is never compared, because origin is the fallback anyway.
-            var ret = HeadMovePoint.kHeadMoveOriginType;
-            string s = string.Empty;
-            string h = string.Empty;
-
-            s = Translate.LocalizationManager.GetString("HeadMoveMaxTypeW");
-            h = Translate.LocalizationManager.GetString("HeadMoveMaxTypeH");
-            // W is checked first. If the W and H resources resolved to the same text, W would win.
-            if (str == s)
-            {
-                ret = HeadMovePoint.kHeadMoveMaxTypeW;
-            }
-            else if (str == h)
-            {
-                ret = HeadMovePoint.kHeadMoveMaxTypeH;
-            }
-            else
-            {
-                ret = HeadMovePoint.kHeadMoveOriginType;
-            }
-            return ret;
-        }
+        RGB
     }
 
     /// <summary>
-    /// Maps each output condition item to its resource label. Sub-items get their own labels,
-    /// separate from their parent's. Values not listed give an empty string.
+    /// カット条件選択区分
     /// </summary>
-    public static class Extensions
+    public enum ConditionSelectType
     {
-        public static string ToStr(this OutputConditionItem item)
-        {
-            string str = string.Empty;
-            switch (item)
-            {
-                case OutputConditionItem.Station:
-                    str = Common.Resouce.Station;
-                    break;
-                case OutputConditionItem.Tool:
-                    str = Common.Resouce.Tool;
-                    break;
-                case OutputConditionItem.WorkThickness:
-                    str = Common.Resouce.WorkThickness;
-                    break;
-                case OutputConditionItem.Speed:
-                    str = Common.Resouce.Speed;
-                    break;
-                case OutputConditionItem.ZPos:
-                    str = Common.Resouce.ZPosition;
-                    break;
-                case OutputConditionItem.Pressure:
-                    str = Common.Resouce.Pressure;
-                    break;
-                case OutputConditionItem.FluteDirection:
-                    str = Common.Resouce.FluteDirection;
-                    break;
-                // Under flute direction, ZPos and Pressure use the paper-direction labels, not the
-                // plain ZPosition and Pressure labels.
-                case OutputConditionItem.FluteDirection_ZPos:
-                    str = Common.Resouce.ZPositionPaperWDirection;
-                    break;
-                case OutputConditionItem.FluteDirection_Pressure:
-                    str = Common.Resouce.PressureLevelPaperWDirection;
-                    break;
-                case OutputConditionItem.FluteDirection_Angle:
-                    str = Common.Resouce.Angle;
-                    break;
-                case OutputConditionItem.PerforatedCut:
-                    str = Common.Resouce.PerforatedCut;
-                    break;
-                case OutputConditionItem.PerforatedCut_LineType:
-                    str = Common.Resouce.LineType;
-                    break;
-                case OutputConditionItem.PerforatedCut_A:
-                    str = Common.Resouce.ALineLength;
-                    break;
-                case OutputConditionItem.PerforatedCut_B:
-                    str = Common.Resouce.BLineLength;
-                    break;
-                case OutputConditionItem.PerforatedCut_C:
-                    str = Common.Resouce.CSpacing;
-                    break;
-                case OutputConditionItem.VCut:
-                    str = Common.Resouce.VCut;
-                    break;
-                case OutputConditionItem.VCut_Method:
-                    str = Common.Resouce.VCutMethod;
-                    break;
-                case OutputConditionItem.VCut_Zammount:
-                    str = Common.Resouce.VCutZRemaining;
-                    break;
-                case OutputConditionItem.VCut_FoldWidth:
-                    str = Common.Resouce.VCutFoldingWidth;
-                    break;
-                // The ThetaCorrection group is labeled with the circle V-cut correction text.
-                case OutputConditionItem.ThetaCorrection:
-                    str = Common.Resouce.CircleVCutCorrection;
-                    break;
-                // R5VCut maps to the 0-to-5 range label. The other ranges map to labels with
-                // matching bounds.
-                case OutputConditionItem.ThetaCorrection_R5VCut:
-                    str = Common.Resouce.R0To5;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R5to10:
-                    str = Common.Resouce.R5To10;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R10to15:
-                    str = Common.Resouce.R10To15;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R15to20:
-                    str = Common.Resouce.R15To20;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R20to50:
-                    str = Common.Resouce.R20To50;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R50to100:
-                    str = Common.Resouce.R50To100;
-                    break;
-                case OutputConditionItem.ThetaCorrection_R100Over:
-                    str = Common.Resouce.R100Over;
-                    break;
-                // The group label resource is named AutLineSplitting.
-                case OutputConditionItem.LineAutoCut:
-                    str = Common.Resouce.AutLineSplitting;
-                    break;
-                case OutputConditionItem.LineAutoCut_Method:
-                    str = Common.Resouce.SplitMethod;
-                    break;
-                case OutputConditionItem.LineAutoCut_MinLineLen:
-                    str = Common.Resouce.MinLineLength;
-                    break;
-                case OutputConditionItem.LineAutoCut_MinLineAng:
-                    str = Common.Resouce.MinLineAngle;
-                    break;
-                case OutputConditionItem.LineAutoCut_SplitPoint:
-                    str = Common.Resouce.SplitBasePoint;
-                    break;
-                case OutputConditionItem.LineAutoCut_SplitPosi:
-                    str = Common.Resouce.SplitPosition;
-                    break;
-                default:
-                    break;
-            }
-            return str;
-        }
+        /// <summary>
+        /// 選択なし
+        /// </summary>
+        Not = 0,
+        /// <summary>
+        /// カット条件
+        /// </summary>
+        Condition,
+        /// <summary>
+        /// 工具
+        /// </summary>
+        Tool
+    };
+
+    /// <summary>
+    /// カット条件キー
+    /// </summary>
+    public enum CutConditionKey
+    {
+        /// <summary>
+        /// ステーション番号
+        /// </summary>
+        SC = 0,
+        /// <summary>
+        /// レイヤー名
+        /// </summary>
+        L,
+        /// <summary>
+        /// カラー情報(カラー値/名前)
+        /// </summary>
+        C
+    };
+
+    /// <summary>
+    /// カット条件の設定方法
+    /// </summary>
+    public enum CutConditionSetType
+    {
+        /// <summary>
+        /// 出力条件フォルダから取得して設定
+        /// </summary>
+        kPlotterCondition = 0,
+        /// <summary>
+        /// 名称選択で指定した条件で設定（工具も含む）
+        /// </summary>
+        kNameSelectCondition = 1,
+        /// <summary>
+        /// ユーザー指定の条件で設定
+        /// </summary>
+        kCustomCondition = 2
+    }
+
+    /// <summary>
+    /// データ編集の起動区分
+    /// </summary>
+    public enum DefoStartMode
+    {
+        /// <summary>
+        /// デザインデータから起動
+        /// </summary>
+        Design = 0,
+        /// <summary>
+        /// お気に入りから起動
+        /// </summary>
+        Favorite,
+    }
+
+    /// <summary>
+    /// エッジ検出コーナータイプ
+    /// </summary>
+    public enum EdgeCornerType
+    {
+        /// <summary>
+        /// 左下隅
+        /// </summary>
+        kMinXMinY = 0x01,
+        /// <summary>
+        /// 左上隅
+        /// </summary>
+        kMinXMaxY = 0x02,
+        /// <summary>
+        /// 右下隅
+        /// </summary>
+        kMaxXMinY = 0x03,
+        /// <summary>
+        /// 右上隅
+        /// </summary>
+        kMaxXMaxY = 0x04
+    }
+
+    /// <summary>
+    /// エッジ検出処理タイプ
+    /// </summary>
+    public enum EdgeProcType
+    {
+        /// <summary>
+        /// XYC
+        /// </summary>
+        kEdgeDetProcXYCType = 0x01,
+        /// <summary>
+        /// XC
+        /// </summary>
+        kEdgeDetProcXCType = 0x02,
+        /// <summary>
+        /// YC
+        /// </summary>
+        kEdgeDetProcYCType = 0x03,
+        /// <summary>
+        /// C
+        /// </summary>
+        kEdgeDetProcCType = 0x04
+    }
+
+    /// <summary>
+    /// カット原点指定方法
+    /// </summary>
+    public enum HeadMovePoint
+    {
+        /// <summary>
+        /// 後方左隅
+        /// </summary>
+        kHeadMoveOriginType = 0x00,
+        /// <summary>
+        /// 後方右隅
+        /// </summary>
+        kHeadMoveMaxTypeW = 0x01,
+        /// <summary>
+        /// 前方右隅
+        /// </summary>
+        kHeadMoveMaxTypeH = 0x02
+    }
+
+    /// <summary>
+    /// ID-CUT出力フォーマット
+    /// </summary>
+    public enum IdCutOutputFormat
+    {
+        /// <summary>
+        /// EPS
+        /// </summary>
+        kOutputEPS = 0x00,
+        /// <summary>
+        /// PDF
+        /// </summary>
+        kOutputPDF = 0x01
+    }
+
+    /// <summary>
+    /// モデルタイプ
+    /// </summary>
+    public enum ModelType
+    {
+        /// <summary>
+        /// Values are fixed in hex. Keep them unchanged, because they may be stored or exchanged as
+        /// numbers.
+        /// </summary>
+        kCGType = 0x00,
+        kCFType = 0x01,
+        kCF3Type = 0x02,
+        kCF3MType = 0x03,
+        kCJVType = 0x04,
+        kCG2Type = 0x05,
+        kCGPCType = 0x06,
+        kCFLType = 0x07,
+        kUCJVType = 0x08,
+        /// <summary>
+        /// MK2
+        /// </summary>
+        kCJVMK2Type = 0x09,
+        /// <summary>
+        /// CF22
+        /// </summary>
+        kCF22Type = 0x0A,
+        kLATRType = 0x0B,
+        kLAGRType = 0x0C,
+        kDCFType = 0x0D,
+        kCGARType = 0x0E,
+        kCFXMType = 0x0F,
+        kCFXType = 0x10,
+        /// <summary>
+        /// A pseudo-model for favourites, kept in the same numbering.
+        /// </summary>
+        kFavoriteType = 0x11,
+        /// <summary>
+        /// Perf Cut
+        /// </summary>
+        kPerfCutType = 0x12
+    }
+
+    /// <summary>
+    /// ヘッド移動先
+    /// </summary>
+    public enum Move
+    {
+        /// <summary>
+        /// Space
+        /// </summary>
+        kNoMove = 0,
+        /// <summary>
+        /// ⬋
+        /// </summary>
+        kLeftBottom,
+        /// <summary>
+        /// ↓
+        /// </summary>
+        kCenterBottom,
+        /// <summary>
+        /// ⬊
+        /// </summary>
+        kRightBottom,
+        ///<summary>
+        ///←
+        ///</summary>
+        kLeftCenter,
+        /// <summary>
+        /// ●
+        /// </summary>
+        kCenter,
+        /// <summary>
+        /// →
+        /// </summary>
+        kRightCenter,
+        /// <summary>
+        /// ⬉ 
+        /// </summary>
+        kLeftTop,
+        /// <summary>
+        /// ↑
+        /// </summary>
+        kCenterTop,
+        /// <summary>
+        /// ⬈
+        /// </summary>
+        kRightTop
+    }
+
+    /// <summary>
+    /// カット条件の出力表示条件の項目
+    /// </summary>
+    public enum OutputConditionItem
+    {
+        /// <summary>
+        /// ステーション
+        /// </summary>
+        Station = 0,
+        /// <summary>
+        /// 工具
+        /// </summary>
+        Tool,
+        /// <summary>
+        /// 加工厚み
+        /// </summary>
+        WorkThickness,
+        /// <summary>
+        /// 速度
+        /// </summary>
+        Speed,
+        /// <summary>
+        /// Z位置
+        /// </summary>
+        ZPos,
+        /// <summary>
+        /// 押圧レベル
+        /// </summary>
+        Pressure,
+        /// <summary>
+        /// 段ボール目方向押圧
+        /// </summary>
+        FluteDirection,
+        /// <summary>
+        /// 段ボール目方向Z位置
+        /// </summary>
+        FluteDirection_ZPos,
+        /// <summary>
+        /// 段ボール目方向押圧レベル
+        /// </summary>
+        FluteDirection_Pressure,
+        /// <summary>
+        /// 角度
+        /// </summary>
+        FluteDirection_Angle,
+        /// <summary>
+        /// ミシン目線
+        /// </summary>
+        PerforatedCut,
+        /// <summary>
+        /// ミシン目線タイプ
+        /// </summary>
+        PerforatedCut_LineType,
+        /// <summary>
+        /// A長
+        /// </summary>
+        PerforatedCut_A,
+        /// <summary>
+        /// B長
+        /// </summary>
+        PerforatedCut_B,
+        /// <summary>
+        /// ピッチ
+        /// </summary>
+        PerforatedCut_C,
+        /// <summary>
+        /// V字カット線
+        /// </summary>
+        VCut,
+        /// <summary>
+        /// V字カット線タイプ
+        /// </summary>
+        VCut_Method,
+        /// <summary>
+        /// Z位置残し
+        /// </summary>
+        VCut_Zammount,
+        /// <summary>
+        /// 折り代
+        /// </summary>
+        VCut_FoldWidth,
+        /// <summary>
+        /// 角度制御Vカット
+        /// </summary>
+        ThetaCorrection,
+        /// <summary>
+        /// Rが5以下
+        /// </summary>
+        ThetaCorrection_R5VCut,
+        /// <summary>
+        /// R5～10
+        /// </summary>
+        ThetaCorrection_R5to10,
+        /// <summary>
+        /// R10～15
+        /// </summary>
+        ThetaCorrection_R10to15,
+        /// <summary>
+        /// R15～20
+        /// </summary>
+        ThetaCorrection_R15to20,
+        /// <summary>
+        /// R20~50
+        /// </summary>
+        ThetaCorrection_R20to50,
+        /// <summary>
+        /// R50~100
+        /// </summary>
+        ThetaCorrection_R50to100,
+        /// <summary>
+        /// R100以上
+        /// </summary>
+        ThetaCorrection_R100Over,
+        /// <summary>
+        /// 直線自動分割
+        /// </summary>
+        LineAutoCut,
+        /// <summary>
+        /// 分割方法
+        /// </summary>
+        LineAutoCut_Method,
+        /// <summary>
+        /// 直線の最小長
+        /// </summary>
+        LineAutoCut_MinLineLen,
+        /// <summary>
+        /// 直線の最小角度
+        /// </summary>
+        LineAutoCut_MinLineAng,
+        /// <summary>
+        /// カット起点
+        /// </summary>
+        LineAutoCut_SplitPoint,
+        /// <summary>
+        /// カット位置
+        /// </summary>
+        LineAutoCut_SplitPosi
+    };
+
+    /// <summary>
+    /// プリセットタイプ
+    /// </summary>
+    public enum PresetType
+    {
+        /// <summary>
+        /// カラー
+        /// </summary>
+        Color = 1,
+        /// <summary>
+        /// レイヤー
+        /// </summary>
+        Layer = 2,
+    }
+
+    /// <summary>
+    /// カットパターンの順序
+    /// </summary>
+    public enum ReverseCutMethod
+    {
+        /// <summary>
+        /// 未設定
+        /// </summary>
+        kNoSelect = 0x00,
+        /// <summary>
+        /// トンボ検出面カット
+        /// </summary>
+        kTomboSurfaceCut = 0x01,
+        /// <summary>
+        /// トンボ反対面カット
+        /// </summary>
+        kTomboReverseCut = 0x02
+    }
+
+    /// <summary>
+    /// 回転方向
+    /// </summary>
+    public enum Rotate
+    {
+        /// <summary>
+        /// なし
+        /// </summary>
+        kNoRotate = 0,
+        /// <summary>
+        /// 90度
+        /// </summary>
+        k90deg = 1,
+        /// <summary>
+        /// 180度
+        /// </summary>
+        k180deg = 2,
+        /// <summary>
+        /// 270度
+        /// </summary>
+        k270deg = 3
+    }
+
+    /// <summary>
+    /// 並び替え単位
+    /// </summary>
+    public enum SortType
+    {
+        /// <summary>
+        /// Numbers are explicit; keep them stable.
+        /// </summary>
+        kSortAll = 0x00, //すべて
+        kSortEach = 0x01 //ジョブ毎
+    }
+
+    /// <summary>
+    /// 起動モード
+    /// </summary>
+    public enum StartMode
+    {
+        /// <summary>
+        /// 新規追加
+        /// </summary>
+        Add = 0,
+        /// <summary>
+        /// 編集
+        /// </summary>
+        Edit = 1,
+    }
+
+    /// <summary>
+    /// タイルの読み方向
+    /// </summary>
+    public enum TileBuildOrder
+    {
+        /// <summary>
+        /// Each name lists tile corners in reading order; Lb means left-bottom and Rt means
+        /// right-top, for example.
+        /// </summary>
+        kLbRbLtRtOrder = 0,
+        kRbLbRtLtOrder = 1,
+        kLtRtLbRbOrder = 2,
+        kRtLtRbLbOrder = 3,
+        kLbLtRbRtOrder = 4,
+        kRbRtLbLtOrder = 5,
+        kLtLbRtRbOrder = 6,
+        kRtRbLtLbOrder = 7
+    };
+
+    /// <summary>
+    /// トンボ位置
+    /// </summary>
+    public enum TomboDetectionType
+    {
+        /// <summary>
+        /// Numbering starts at 1, so 0 is not a valid value.
+        /// </summary>
+        kNomalTombo = 0x01,
+        kTeachingTombo = 0x02,
+        kDesignatedLayerTombo = 0x03
+    }
+
+    /// <summary>
+    /// トンボ検出方法
+    /// </summary>
+    public enum TomboRepeatType
+    {
+        /// <summary>
+        /// ロール割付
+        /// </summary>
+        kRollType = 0,
+        /// <summary>
+        /// 端材割付
+        /// </summary>
+        kHazaiType = 1,
+        /// <summary>
+        /// フルアレンジ割付
+        /// </summary>
+        kFullArrangeType = 2
+    };
+
+    /// <summary>
+    /// トンボ検出位置(カットパターンタイプ)
+    /// </summary>
+    public enum TomboSearchPos
+    {
+        /// <summary>
+        /// kNon (0) means no search position.
+        /// </summary>
+        kNon = 0,
+        kTomboSearch1 = 1,
+        kTomboSearch2A = 2,
+        kTomboSearch2B = 3,
+        kTomboSearch3 = 4,
+        kTomboSearch4 = 5,
+        kTomboSearch2C = 6,
+        kTomboSearch3B = 7,
+        kTomboSearch3C = 8
+    }
+
+    /// <summary>
+    /// トンボ検出位置(トランザクション検出)
+    /// </summary>
+    public enum TomboSearchPosType
+    {
+        /// <summary>
+        /// NoneSerchType is the last value (7) and means no search.
+        /// </summary>
+        RollInOutTomboSearchType = 0,
+        FlatInOutTomboSearchType = 1,
+        FlatSquareTomboSearchType = 2,
+        FlatSquareRigthOriginTomboSearchType = 3,
+        FlatSquareReverseTomboSearchType = 4,
+        GravoTomboSearchType = 5,
+        FlatRoundTomboSearchType = 6,
+        NoneSerchType = 7
+    }
+    /// <summary>
+    /// 単位
+    /// </summary>
+    public enum Unit
+    {
+        /// <summary>
+        /// mm
+        /// </summary>
+        Mm,
+        /// <summary>
+        /// inch
+        /// </summary>
+        Inch
     }
 }
