@@ -17,10 +17,9 @@ public partial class App : Application
         // The window is locked to 460x800: minimum and maximum both equal the initial size, so the
         // user cannot resize it.
         Window window = base.CreateWindow(activationState);
-        window.Width = 460;
-        window.Height = 800;
-        // Copies from Width/Height so the size is set in one place; change lines 38-39 and all
-        // limits follow.
+        window.Width = Const.SIZE_MAIN_PAGE_W;
+        window.Height = Const.SIZE_MAIN_PAGE_H;
+        // Copies from Width/Height, so the size is set in one place (Const) and all limits follow.
         window.MinimumWidth = window.Width;
         window.MinimumHeight = window.Height;
         window.MaximumWidth = window.Width;
@@ -118,7 +117,7 @@ public partial class App : Application
         // final argument, with no value after it, is ignored.
         for (int i = 1; i < args.Length; i++)
         {
-            if (args[i] == "-m")
+            if (args[i] == Const.ARG_PARAM_APP_MODE)
             {
                 if (args.Length > i + 1)
                 {
@@ -127,7 +126,7 @@ public partial class App : Application
                     i++;
                 }
             }
-            else if (args[i] == "-k")
+            else if (args[i] == Const.ARG_PARAM_CUT_KEY)
             {
                 if (args.Length > i + 1)
                 {
@@ -135,7 +134,7 @@ public partial class App : Application
                     i++;
                 }
             }
-            else if (args[i] == "-f")
+            else if (args[i] == Const.ARG_PARAM_FILE_PATH)
             {
                 if (args.Length > i + 1)
                 {

@@ -3,7 +3,7 @@ namespace CutSettingTool;
 public partial class AppShell : Shell
 {
     /// <summary>
-    /// Shell page that becomes the main page when the app is not unlocked.
+    /// Shell page that App sets as its main page once the input file list path is given.
     /// </summary>
     public AppShell()
     {

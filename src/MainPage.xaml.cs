@@ -68,7 +68,7 @@ namespace CutSettingTool
             // decimal point on any system locale. Any file version above 1.00, for example 1.10,
             // is treated as written by a newer tool, and the list is locked with the error shown.
             if (Convert.ToDouble(_mainViewModel.presetNameListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) >
-                Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+                Convert.ToDouble(Common.Const.PRESETLIST_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 //ファイルバージョン不整合のエラーメッセージ
                 errMsg = Translate.LocalizationManager.GetString("M_CutSettingToolStartJsonErr");
@@ -256,7 +256,7 @@ namespace CutSettingTool
                     await SubWindowDestroying();
                 };
                  
-                Common.Utility.OpenSizedWindows(_childWindow, 460, 600);
+                Common.Utility.OpenSizedWindows(_childWindow, Common.Const.SIZE_DEF_CLSET_PAGE_W, Common.Const.SIZE_DEF_CLSET_PAGE_H);
             }
             catch (Exception ex)
             {
@@ -317,14 +317,13 @@ namespace CutSettingTool
             }
             InputBlocker.IsVisible = true;
             var newPage = new View.EditPage(editInfo);
-            _childWindow = null;
             _childWindow = new Window(newPage) { Title = editInfo.PresetName }; // WindowオブジェクトにNewPageを割り当て
             _childWindow.Destroying += async (s, args) =>
             {
                 await SubWindowDestroying();
             };
 
-            Common.Utility.OpenSizedWindows(_childWindow, 1000, 800);
+            Common.Utility.OpenSizedWindows(_childWindow, Common.Const.SIZE_EDIT_PAGE_W, Common.Const.SIZE_EDIT_PAGE_H);
         }
         /// <summary>
         /// レイヤ設定画面を開く
@@ -351,7 +350,7 @@ namespace CutSettingTool
                 // continuation.
                 await MainThread.InvokeOnMainThreadAsync(() =>
                 {
-                    Common.Utility.OpenSizedWindows(_childWindow, 460, 600);
+                    Common.Utility.OpenSizedWindows(_childWindow, Common.Const.SIZE_LAYER_SETTING_PAGE_W, Common.Const.SIZE_LAYER_SETTING_PAGE_H);
                 });
                 await tcs.Task; 
             }
@@ -512,8 +511,8 @@ namespace CutSettingTool
                 var customFileType = new FilePickerFileType(
                                 new Dictionary<DevicePlatform, IEnumerable<string>>
                                 {
-                                    { DevicePlatform.WinUI, new[] { ".fcp" } },
-                                    { DevicePlatform.MacCatalyst, new[] { "com.example.fcp" } }
+                                    { DevicePlatform.WinUI, new[] { Common.Const.PRESET_EXTENSION } },
+                                    { DevicePlatform.MacCatalyst, new[] { Common.Const.PRESET_EXTENSION_MAC } }
                                 });
 
                 var result = await FilePicker.PickAsync(new PickOptions
@@ -545,7 +544,7 @@ namespace CutSettingTool
             {
                 // The proposed file name can be changed by the user. A null path means the save
                 // was cancelled.
-                var filePath = await Common.FileSavePickerService.SaveFileAsync("FineCutPreset.fcp", new[] { ".fcp" });
+                var filePath = await Common.FileSavePickerService.SaveFileAsync(Common.Const.PRESET_EXPORT_FILENAME_DEF, new[] { Common.Const.PRESET_EXTENSION });
                 if (filePath != null)
                 {
                     _mainViewModel.PresetExport(filePath);

@@ -33,8 +33,7 @@ public static class FolderPickerService
         }
 
         // UIDocumentPickerViewControllerを使用してフォルダ選択
-        var retString = await PickFolderWithUIDocumentPicker();
-        return retString;
+        return await PickFolderWithUIDocumentPicker();
     }
 
     private static async Task<string?> PickFolderWithUIDocumentPicker()

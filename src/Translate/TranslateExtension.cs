@@ -20,7 +20,6 @@ internal class TranslateExtension : IMarkupExtension
         }
 
         // The string is read once when the layout loads, so it does not follow a later SetCulture.
-        var val = LocalizationManager.GetString(Key);
-        return val;
+        return LocalizationManager.GetString(Key);
     }
 }

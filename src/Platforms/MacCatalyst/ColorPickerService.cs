@@ -22,14 +22,13 @@ namespace CutSettingTool.Platforms.MacCatalyst
             if (defaultColor != null)
             {
                 // デフォルト色の設定
-                var color = defaultColor;
                 // MAUI colour channels are already 0 to 1, the same range UIColor expects, so they
                 // are passed through unscaled.
                 colorPicker.SelectedColor = UIKit.UIColor.FromRGBA(
-                    (nfloat)color.Red,
-                    (nfloat)color.Green,
-                    (nfloat)color.Blue,
-                    (nfloat)color.Alpha);
+                    defaultColor.Red,
+                    defaultColor.Green,
+                    defaultColor.Blue,
+                    defaultColor.Alpha);
             }
 
             // プレゼンテーションスタイルを設定（任意）
