@@ -11,7 +11,7 @@ namespace CutSettingTool.JsonAccess
         /// <typeparam name="T">読み込みたいクラスで継承したIJsonAccessorのクラス名</typeparam>
         /// <param name="filepath">Jsonのフルパス</param>
         /// <returns>Jsonから作ったObject</returns>
-        public static T? Read<T>(string filepath, System.Text.Json.Serialization.JsonSerializerContext? jsonTypeInfo = null) where T : class
+        public static T? Read<T>(string filepath, System.Text.Json.Serialization.JsonSerializerContext? jsonContext = null) where T : class
         {
             // Returns null both when the file does not exist and when reading or parsing throws,
             // so callers cannot tell the two apart.
@@ -37,9 +37,9 @@ namespace CutSettingTool.JsonAccess
                 System.Text.Json.JsonSerializerOptions options = new();
                 // Without a context the default reflection-based resolver is used; with one, only
                 // the types that context knows can be deserialized.
-                if (jsonTypeInfo != null)
+                if (jsonContext != null)
                 {
-                    options.TypeInfoResolver = jsonTypeInfo;
+                    options.TypeInfoResolver = jsonContext;
                 }
                 var retTmp = System.Text.Json.JsonSerializer.Deserialize<T>(text, options);
                 Common.LogOut.Instance.LogInfo("Json Read Fin.");
@@ -64,12 +64,12 @@ namespace CutSettingTool.JsonAccess
         /// <typeparam name="T">読み込みたいクラスで継承したIJsonAccessorのクラス名</typeparam>
         /// <param name="filepath">Jsonのフルパス</param>
         /// <param name="contents">Writeしたい内容</param>
-        public static void Write<T>(string filepath, T contents, System.Text.Json.Serialization.JsonSerializerContext? jsonTypeInfo = null) where T : class, new()
+        public static void Write<T>(string filepath, T contents, System.Text.Json.Serialization.JsonSerializerContext? jsonContext = null) where T : class, new()
         {
             // Unlike Read, exceptions from serializing or writing reach the caller.
             Common.LogOut.Instance.LogInfo("Json Write Start : " + filepath);
 
-            var jsonString = ToString(contents, jsonTypeInfo);
+            var jsonString = ToString(contents, jsonContext);
             // FileMode.Create truncates an existing file, so a failed write can leave it partly
             // written.
             using (System.IO.FileStream fs = new(filepath, System.IO.FileMode.Create, System.IO.FileAccess.Write))
@@ -86,9 +86,9 @@ namespace CutSettingTool.JsonAccess
         /// </summary>
         /// <typeparam name="T">変換したいクラスで継承したIJsonAccessorのクラス名</typeparam>
         /// <param name="contents">変換したいObject</param>
-        /// <param name="jsonTypeInfo">シリアル化コンテキスト</param>
+        /// <param name="jsonContext">シリアル化コンテキスト</param>
         /// <returns>Json文字列</returns>
-        public static string ToString<T>(T contents, System.Text.Json.Serialization.JsonSerializerContext? jsonTypeInfo = null)
+        public static string ToString<T>(T contents, System.Text.Json.Serialization.JsonSerializerContext? jsonContext = null)
             where T : class, new()
         {
             // Relaxed escaping keeps non-ASCII text such as Japanese readable in the file instead
@@ -98,9 +98,9 @@ namespace CutSettingTool.JsonAccess
                 Encoder = System.Text.Encodings.Web.JavaScriptEncoder.UnsafeRelaxedJsonEscaping,
                 WriteIndented = true,
             };
-            if (jsonTypeInfo != null)
+            if (jsonContext != null)
             {
-                options.TypeInfoResolver = jsonTypeInfo;
+                options.TypeInfoResolver = jsonContext;
             }
             // The runtime type is serialized, so properties of a derived class are written even
             // when T is a base type.

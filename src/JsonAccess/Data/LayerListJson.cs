@@ -68,13 +68,13 @@ namespace CutSettingTool.JsonAccess.Data
             // their own.
             return WriteToJson(jsonPath, null);
         }
-        protected virtual bool WriteToJson(string jsonPath, System.Text.Json.Serialization.JsonSerializerContext? jsonTypeInfo)
+        protected virtual bool WriteToJson(string jsonPath, System.Text.Json.Serialization.JsonSerializerContext? jsonContext)
         {
             try
             {
                 // Returns false after logging when Write throws, so the caller gets a result and
                 // not an exception.
-                JsonAccessor.Write(jsonPath, this, jsonTypeInfo);
+                JsonAccessor.Write(jsonPath, this, jsonContext);
                 return true;
             }
             catch (Exception e)
@@ -93,13 +93,13 @@ namespace CutSettingTool.JsonAccess.Data
             // LayerListJsonContext.
             return GetJsonString(null);
         }
-        protected virtual string GetJsonString(System.Text.Json.Serialization.JsonSerializerContext? jsonTypeInfo)
+        protected virtual string GetJsonString(System.Text.Json.Serialization.JsonSerializerContext? jsonContext)
         {
             try
             {
                 // Any exception here is logged and turned into an empty string, so callers must
                 // treat "" as the failure result rather than as valid JSON.
-                return JsonAccessor.ToString(this, jsonTypeInfo);
+                return JsonAccessor.ToString(this, jsonContext);
             }
             catch (Exception e)
             {
