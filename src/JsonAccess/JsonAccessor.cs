@@ -41,10 +41,8 @@ namespace CutSettingTool.JsonAccess
                 {
                     options.TypeInfoResolver = jsonContext;
                 }
-                var retTmp = System.Text.Json.JsonSerializer.Deserialize<T>(text, options);
+                ret = System.Text.Json.JsonSerializer.Deserialize<T>(text, options);
                 Common.LogOut.Instance.LogInfo("Json Read Fin.");
-
-                ret = retTmp;
             }
 
             #region Exception処理
