@@ -27,10 +27,10 @@ namespace CutSettingTool.JsonAccess.Converter
             if (reader.TokenType == JsonTokenType.String)
             {
                 //Stringで取得
-                var work = reader.GetString();
-                if (!string.IsNullOrEmpty( work))
+                var text = reader.GetString();
+                if (!string.IsNullOrEmpty( text))
                 {
-                    return work;
+                    return text;
                 }
                 else
                 {

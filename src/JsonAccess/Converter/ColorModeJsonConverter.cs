@@ -43,17 +43,11 @@ namespace CutSettingTool.JsonAccess.Converter
         public override void Write(Utf8JsonWriter writer, ColorMode value, JsonSerializerOptions options)
         {
             //データストアの定義と0
-            var value2 = (int)value;
+            var storedValue = (int)value;
             // Reverses the read offset: enum 0 is written as 1 and enum 2 as 3.
-            value2 += 1;
+            storedValue += 1;
 
-            ColorMode retValue = ColorMode.CMYK;
-            retValue = (ColorMode)Enum.ToObject(typeof(ColorMode), value2);
-            if (!Enum.IsDefined(typeof(ColorMode), retValue))
-            {
-                retValue = ColorMode.CMYK;
-            }
-            writer.WriteNumberValue(value2);
+            writer.WriteNumberValue(storedValue);
         }
         #endregion
     }

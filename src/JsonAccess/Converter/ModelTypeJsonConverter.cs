@@ -17,8 +17,7 @@ namespace CutSettingTool.JsonAccess.Converter
         public override ModelType Read(ref Utf8JsonReader reader, Type typeToConvert, JsonSerializerOptions options)
         {
             var value = reader.GetInt32();
-            ModelType retValue = ModelType.kCGType;
-            retValue = (ModelType)Enum.ToObject(typeof(ModelType), value);
+            ModelType retValue = (ModelType)Enum.ToObject(typeof(ModelType), value);
             // Enum.ToObject accepts any int, so this check is what replaces an undefined code with
             // the default.
             if (!Enum.IsDefined(typeof(ModelType), retValue))
