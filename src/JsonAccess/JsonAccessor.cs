@@ -8,7 +8,7 @@ namespace CutSettingTool.JsonAccess
         /// <summary>
         /// JsonファイルをReadする
         /// </summary>
-        /// <typeparam name="T">読み込みたいクラスで継承したIJsonAccessorのクラス名</typeparam>
+        /// <typeparam name="T">読み込みたいクラス</typeparam>
         /// <param name="filepath">Jsonのフルパス</param>
         /// <returns>Jsonから作ったObject</returns>
         public static T? Read<T>(string filepath, System.Text.Json.Serialization.JsonSerializerContext? jsonContext = null) where T : class
@@ -59,7 +59,7 @@ namespace CutSettingTool.JsonAccess
         /// <summary>
         /// JsonファイルをWriteする
         /// </summary>
-        /// <typeparam name="T">読み込みたいクラスで継承したIJsonAccessorのクラス名</typeparam>
+        /// <typeparam name="T">読み込みたいクラス</typeparam>
         /// <param name="filepath">Jsonのフルパス</param>
         /// <param name="contents">Writeしたい内容</param>
         public static void Write<T>(string filepath, T contents, System.Text.Json.Serialization.JsonSerializerContext? jsonContext = null) where T : class, new()
@@ -82,7 +82,7 @@ namespace CutSettingTool.JsonAccess
         /// <summary>
         /// ObjectをJson文字列に変換する
         /// </summary>
-        /// <typeparam name="T">変換したいクラスで継承したIJsonAccessorのクラス名</typeparam>
+        /// <typeparam name="T">変換したいクラス</typeparam>
         /// <param name="contents">変換したいObject</param>
         /// <param name="jsonContext">シリアル化コンテキスト</param>
         /// <returns>Json文字列</returns>
