@@ -8,7 +8,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Linq;
 using CutSettingTool.Common;
-using LayerListJsonLayerList = CutSettingTool.JsonAccess.Data.LayerList;
 namespace CutSettingTool.ViewModel
 {
     public partial class LayerSettingViewModel : ObservableValidator
@@ -54,16 +53,16 @@ namespace CutSettingTool.ViewModel
         public bool LoadLayerDataJson()
         {
             //ファイルパスの作成
-            string JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
 
             //ファイルの有無確認
-            if (!File.Exists(JSON))
+            if (!File.Exists(filePath))
             {
                 return false;
             }
             // A file that reads as null leaves an empty list, as a missing file does, since later
             // methods use layerListJson without checking.
-            layerListJson = LayerListJson.ReadFromJson(JSON) ?? new LayerListJson();
+            layerListJson = LayerListJson.ReadFromJson(filePath) ?? new LayerListJson();
 
             //LayerListの内容をLayerLists(View用)にコピー
             LayerLists.Clear();
@@ -85,7 +84,7 @@ namespace CutSettingTool.ViewModel
         {
 
             //ファイルパスの作成
-            string JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
 
             // The folder is created if missing. The other write methods do not do this, so they
             // expect it to exist.
@@ -98,7 +97,7 @@ namespace CutSettingTool.ViewModel
             layerListJson.FileVersion = "1.00";
             layerListJson.Application = DataManager.Instance.InputFileList.Application;
 
-            layerListJson.WriteToJson(JSON);
+            layerListJson.WriteToJson(filePath);
             return true;
         }
 
@@ -107,13 +106,13 @@ namespace CutSettingTool.ViewModel
         public bool LoadPresetNameListDataJson()
         {
             //ファイルパスの作成
-            string JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
 
             //ファイルの有無確認
-            if (File.Exists(JSON))
+            if (File.Exists(filePath))
             {
                 //JSON読み込み
-                this.presetNameListJson = PresetNameListJson.ReadFromJson(JSON);
+                this.presetNameListJson = PresetNameListJson.ReadFromJson(filePath);
                 return true;
             }
 
@@ -125,13 +124,13 @@ namespace CutSettingTool.ViewModel
         public bool WritePresetNameListDataJson()
         {
             //ファイルパスの作成
-            string JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
 
             this.presetNameListJson.FileVersion = "1.00";
             this.presetNameListJson.Application = DataManager.Instance.InputFileList.Application;
 
             //JSON書き出し
-            this.presetNameListJson.WriteToJson(JSON);
+            this.presetNameListJson.WriteToJson(filePath);
 
             return true;
         }
@@ -143,16 +142,16 @@ namespace CutSettingTool.ViewModel
         public bool LoadPresetInfoDataJson(string presetID)
         {
             // The preset ID is used directly as the file name.
-            string FileName = presetID + ".json";
+            string fileName = presetID + ".json";
 
             //ファイルパスの作成
-            string JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, FileName);
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, fileName);
 
             //ファイルの有無確認
-            if (File.Exists(JSON))
+            if (File.Exists(filePath))
             {
                 //JSON読み込み
-                this.presetInfoJson = PresetInfoJson.ReadFromJson(JSON);
+                this.presetInfoJson = PresetInfoJson.ReadFromJson(filePath);
                 return true;
             }
             return false;
@@ -162,15 +161,14 @@ namespace CutSettingTool.ViewModel
         /// <returns>処理結果(true=成功 false=失敗)</returns>
         public bool WritePresetInfoJson(string presetID)
         {
-            string FileName = "";
             //ファイルパスの作成
-            FileName = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetID + ".json");
+            string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetID + ".json");
 
             this.presetInfoJson.FileVersion = "1.00";
             this.presetInfoJson.Application = DataManager.Instance.InputFileList.Application;
 
             //JSON書き出し
-            return this.presetInfoJson.WriteToJson(FileName);
+            return this.presetInfoJson.WriteToJson(filePath);
         }
 
         /// <summary>お気に入りJSON読み込み</summary>
@@ -178,13 +176,13 @@ namespace CutSettingTool.ViewModel
         public bool LoadFavoriteDataJson()
         {
             //お気に入りJSON
-            string JSON = DataManager.Instance.InputFileList.InputFilePaths.Favorite;
+            string filePath = DataManager.Instance.InputFileList.InputFilePaths.Favorite;
 
             //ファイルの有無確認
-            if (File.Exists(JSON))
+            if (File.Exists(filePath))
             {
                 //JSON読み込み
-                this.favoriteJson = FavoriteJson.ReadFromJson(JSON);
+                this.favoriteJson = FavoriteJson.ReadFromJson(filePath);
                 return true;
             }
             return false;
@@ -199,25 +197,24 @@ namespace CutSettingTool.ViewModel
             {
                 return false;
             }
-            string NewLayerID = string.Empty;
             //レイヤーIDの生成(ミリ秒日時)
-            NewLayerID = PresetUtility.MakeLayerIDString();
+            string newLayerID = PresetUtility.MakeLayerIDString();
             // Pauses after generating a layer id so the next layer added in the same loop gets its own id.
             Thread.Sleep(1);
 
             //LayerListsに追加
-            LayerLists.Add(new LayerList() { LayerName = layerName, LayerID = NewLayerID });
+            LayerLists.Add(new LayerList() { LayerName = layerName, LayerID = newLayerID });
 
             // After LoadLayerDataJson fails or the file has no list, LayerLists may be null; it is
             // created here so the first add works.
             if ( layerListJson.LayerLists == null )
             {
                 //LayerListが存在しなければ新規作成
-                layerListJson.LayerLists = new List<LayerListJsonLayerList>();
+                layerListJson.LayerLists = new List<LayerList>();
             }
             //layerListJsonに追加
-            layerListJson.LayerLists.Add(new LayerListJsonLayerList()
-                { LayerName = layerName, LayerId = NewLayerID });
+            layerListJson.LayerLists.Add(new LayerList()
+                { LayerName = layerName, LayerId = newLayerID });
 
             return true;
         }
@@ -311,7 +308,7 @@ namespace CutSettingTool.ViewModel
         /// <returns>処理結果</returns>
         public bool FindPresetIdsForLayer(string layerID, ref List<string> presetIDList)
         {
-            string aim = string.Empty;
+            string presetID = string.Empty;
             // The caller's list is reused; it is cleared so results from an earlier layer do not
             // remain.
             presetIDList.Clear();//全削除
@@ -320,12 +317,12 @@ namespace CutSettingTool.ViewModel
             for (int i = 0; i < presetNameListJson.PresetLists.Count(); i++)
             {
                 //プリセットIDを渡す
-                aim = presetNameListJson.PresetLists[i].PresetID;
+                presetID = presetNameListJson.PresetLists[i].PresetID;
                 //削除対象リスト上位チェック
-                if (!CheckDeletePresetIDList(aim))
+                if (!CheckDeletePresetIDList(presetID))
                 {
                     //プリセット情報の読み込み
-                    if ((LoadPresetInfoDataJson(aim))
+                    if ((LoadPresetInfoDataJson(presetID))
                          && (presetInfoJson != null)
                          && (presetInfoJson.Preset != null)
                          && (presetInfoJson.Preset.FavoriteType == Common.PresetType.Layer)   //レイヤー表示条件
@@ -336,7 +333,7 @@ namespace CutSettingTool.ViewModel
                         {
                             if (presetInfoJson.Favorite.FavoriteList[j].LayerId == layerID)
                             {
-                                presetIDList.Add(aim); //一致したプリセットIDを格納
+                                presetIDList.Add(presetID); //一致したプリセットIDを格納
                                 // A preset is added at most once, even if several of its entries
                                 // point to the same layer.
                                 break;//1件一致したら次のプリセットへ
@@ -355,19 +352,19 @@ namespace CutSettingTool.ViewModel
         /// <returns>処理結果</returns>
         public bool DeletePreset(List<string> presetIDList)
         {
-            string FileName = "";
-            string JSON = "";
+            string fileName = "";
+            string filePath = "";
 
             for (int i = 0; i < presetIDList.Count(); i++)
             {
                 //プリセット情報JSONのファイル名
-                FileName = presetIDList[i] + ".json";
+                fileName = presetIDList[i] + ".json";
 
                 //プリセット情報JSONのパス
-                JSON = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, FileName);
+                filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, fileName);
 
                 //プリセット情報JSONの削除
-                if (File.Exists(JSON)) { File.Delete(JSON); }
+                if (File.Exists(filePath)) { File.Delete(filePath); }
 
                 //プリセットリストの削除
                 for (int j = 0; j < presetNameListJson.PresetLists.Count(); j++)
@@ -463,7 +460,7 @@ namespace CutSettingTool.ViewModel
             // drag reorder), matching entries by layer ID. Clones are taken first because the live
             // list is cleared before refilling. If the layer list is empty, it returns false and
             // the file is left untouched.
-            List<LayerListJsonLayerList>? oldList = new List<LayerListJsonLayerList>(layerListJson.LayerLists.Select(item => item.Clone()).ToList());
+            List<LayerList>? oldList = layerListJson.LayerLists.Select(item => item.Clone()).ToList();
             if (oldList == null || oldList.Count == 0)
             {
                 return false;
@@ -580,13 +577,13 @@ namespace CutSettingTool.ViewModel
             autoCreatePresetInfoJson = new PresetInfoJson();
 
             //プリセット情報JSON作成
-            string PresetName = Translate.LocalizationManager.GetString("AutoCreatePresetName");
+            string presetName = Translate.LocalizationManager.GetString("AutoCreatePresetName");
 
-            // Changes PresetName in place, using presetNameListJson, so the new name does not
+            // Changes presetName in place, using presetNameListJson, so the new name does not
             // repeat an existing preset name.
-            PresetUtility.GetOriginalPresetName(ref PresetName,presetNameListJson);
+            PresetUtility.GetOriginalPresetName(ref presetName,presetNameListJson);
 
-            autoCreatePresetInfoJson.Preset.PresetName = PresetName;
+            autoCreatePresetInfoJson.Preset.PresetName = presetName;
 
             //プリセットIDの作成(unixtime方式)
             autoCreatePresetInfoJson.Preset.PresetId = PresetUtility.MakeDateIDString();
@@ -597,18 +594,18 @@ namespace CutSettingTool.ViewModel
 
             autoCreatePresetInfoJson.Favorite.FavoriteConditionSelect = loadConditionSelectType;
 
-            LayerFavorite afavorite = new LayerFavorite();
+            LayerFavorite layerFavorite;
             // Any value other than Tool uses the condition favorites.
             if (loadConditionSelectType == ConditionSelectType.Tool)
             {
-                afavorite = favoriteJson.LayerTool;
+                layerFavorite = favoriteJson.LayerTool;
             }
             else
             {
-                afavorite = favoriteJson.LayerCondition;
+                layerFavorite = favoriteJson.LayerCondition;
             }
             // A favourites file without the chosen section gives nothing to build a preset from.
-            if (afavorite?.FavoriteList == null)
+            if (layerFavorite?.FavoriteList == null)
             {
                 return false;
             }
@@ -617,45 +614,44 @@ namespace CutSettingTool.ViewModel
             string toolName = string.Empty;
             string conditionName = string.Empty;
 
-            for (int i = 0; i < afavorite.FavoriteList.Count; i++)
+            for (int i = 0; i < layerFavorite.FavoriteList.Count; i++)
             {
                 // If the layer name is not found, layerID keeps the value from the previous entry
                 // (empty on the first). FavoriteLayerAdd is meant to have created missing layers
                 // before this.
-                PresetUtility.GetLayerIDByName(afavorite.FavoriteList[i].LayerName, ref layerID, layerListJson);
+                PresetUtility.GetLayerIDByName(layerFavorite.FavoriteList[i].LayerName, ref layerID, layerListJson);
                 // Only one of Tool or Condition is filled per entry, depending on the selected
                 // type; the other is left empty.
                 if (loadConditionSelectType == ConditionSelectType.Tool)
                 {
-                    toolName = afavorite.FavoriteList[i].Tool;
+                    toolName = layerFavorite.FavoriteList[i].Tool;
                     conditionName = string.Empty;
                 }
                 else
                 {
                     toolName = string.Empty;
-                    conditionName = afavorite.FavoriteList[i].Condition;
+                    conditionName = layerFavorite.FavoriteList[i].Condition;
                 }
                 
                 autoCreatePresetInfoJson.Favorite.FavoriteList.Add(new PresetFavoriteList() { LayerId = layerID, Tool = toolName, Condition = conditionName });
             }
             
             //プリセット情報のJSONファイル名の作成
-            string FileName = "";
             //プリセット情報のJSONファイルパスの作成
-            FileName = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
+            string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
 
             this.autoCreatePresetInfoJson.FileVersion = "1.00";
             this.autoCreatePresetInfoJson.Application = DataManager.Instance.InputFileList.Application;
 
             //プリセット情報のJSON書き出し
-            autoCreatePresetInfoJson.WriteToJson(FileName);
+            autoCreatePresetInfoJson.WriteToJson(presetFilePath);
 
             //プリセットリストに項目追加
-            PresetListInfo anewPreset = new PresetListInfo();
-            anewPreset.PresetType = autoCreatePresetInfoJson.Preset.FavoriteType;   //プリセット表示種別
-            anewPreset.PresetName = autoCreatePresetInfoJson.Preset.PresetName;     //プリセット名
-            anewPreset.PresetID = autoCreatePresetInfoJson.Preset.PresetId;         //プリセットID
-            presetNameListJson.PresetLists.Add(anewPreset);
+            PresetListInfo newPreset = new PresetListInfo();
+            newPreset.PresetType = autoCreatePresetInfoJson.Preset.FavoriteType;   //プリセット表示種別
+            newPreset.PresetName = autoCreatePresetInfoJson.Preset.PresetName;     //プリセット名
+            newPreset.PresetID = autoCreatePresetInfoJson.Preset.PresetId;         //プリセットID
+            presetNameListJson.PresetLists.Add(newPreset);
 
             //削除できるようにリストに記録しておく
             autoCreatePresetIDList.Add(autoCreatePresetInfoJson.Preset.PresetId);
