@@ -179,8 +179,8 @@ namespace CutSettingTool.ViewModel
                 return false;
             }
             //ファイルの有無
-            string presetListPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
-            if (File.Exists(presetListPath) == false)
+            string layerListPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
+            if (File.Exists(layerListPath) == false)
             {
                 return false;
             }
@@ -233,10 +233,8 @@ namespace CutSettingTool.ViewModel
             {
                 return false;
             }
-            string jsonFileName = "";
-            jsonFileName = ConditionPresetLists[index].PresetInfo.PresetID + ".json";
-            string presetFilePath = "";
-            presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, jsonFileName);
+            string jsonFileName = ConditionPresetLists[index].PresetInfo.PresetID + ".json";
+            string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, jsonFileName);
             if (!File.Exists(presetFilePath))
             {
                 return false;
@@ -271,12 +269,10 @@ namespace CutSettingTool.ViewModel
             {
                 return false;
             }
-            string jsonFileName = "";
             // The on-disk preset file is named after the preset id, for example id "X" is stored
             // as "X.json".
-            jsonFileName = ConditionPresetLists[index].PresetInfo.PresetID + ".json";
-            string presetFilePath = "";
-            presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, jsonFileName);
+            string jsonFileName = ConditionPresetLists[index].PresetInfo.PresetID + ".json";
+            string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, jsonFileName);
             // A missing file is not an error; the entry is still removed from both lists and the
             // list file saved.
             if (File.Exists(presetFilePath))
@@ -358,10 +354,10 @@ namespace CutSettingTool.ViewModel
         //プリセットエクスポート機能
         public bool PresetExport(string exportFilePath)
         {
-            string presetName = string.Empty;
+            string presetFileName = string.Empty;
             string sourceFilePath = string.Empty;
             string destFilePath = string.Empty;
-            string laserExportPath = string.Empty;
+            string layerListPath = string.Empty;
 
             // Selected presets and the layer list are staged in a temporary folder so the whole
             // folder can be zipped and then removed.
@@ -375,21 +371,21 @@ namespace CutSettingTool.ViewModel
             {
                 if (ConditionPresetLists[i].IsSelect)
                 {
-                    presetName = ConditionPresetLists[i].PresetInfo.PresetID + ".json";
-                    sourceFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetName);
+                    presetFileName = ConditionPresetLists[i].PresetInfo.PresetID + ".json";
+                    sourceFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetFileName);
                     if (File.Exists(sourceFilePath))
                     {
-                        destFilePath = Path.Combine(exportTmpPath, presetName);
+                        destFilePath = Path.Combine(exportTmpPath, presetFileName);
                         File.Copy(sourceFilePath, destFilePath, true);
                     }
                 }
             }
-            //laserList
-            laserExportPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
-            if (File.Exists(laserExportPath))
+            //LayerList
+            layerListPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
+            if (File.Exists(layerListPath))
             {
                 destFilePath = Path.Combine(exportTmpPath, "LayerList.json");
-                File.Copy(laserExportPath, destFilePath, true);
+                File.Copy(layerListPath, destFilePath, true);
             }
             //圧縮
             if (System.IO.Directory.Exists(exportTmpPath))
@@ -437,10 +433,10 @@ namespace CutSettingTool.ViewModel
             //解凍する
             System.IO.Compression.ZipFile.ExtractToDirectory(importFilePath, importTmpPath);
 
-            //LayList比較
+            //LayerList比較
             LayerListJson targetLayerListJson = new LayerListJson();
             LayerListJson sourceLayerListJson = new LayerListJson();
-            //対象レーザがあるか？
+            //対象レイヤーリストがあるか？
             string targetLayerListPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "LayerList.json");
             string sourceLayerListPath = Path.Combine(importTmpPath, "LayerList.json");
             if (File.Exists(targetLayerListPath))
@@ -500,7 +496,6 @@ namespace CutSettingTool.ViewModel
                 }
                 string sourcePresetPath = Path.Combine(importTmpPath, Path.GetFileName(filePath));
                 //presetの読み込み
-                presetJsonData = new PresetInfoJson();
                 presetJsonData = PresetInfoJson.ReadFromJson(sourcePresetPath);
                 if (presetJsonData == null || presetJsonData.Preset == null)
                 {
@@ -539,7 +534,7 @@ namespace CutSettingTool.ViewModel
                             }
                             else
                             {
-                                //対応するレーザが無い場合は新しい名前のリストを追加
+                                //対応するレイヤーが無い場合は新しい名前のリストを追加
                                 layerId = PresetUtility.MakeLayerIDString();
                                 //Idがかぶらないチェックは無くていいはず
                                 if (targetLayerListJson.LayerLists == null)
@@ -582,7 +577,7 @@ namespace CutSettingTool.ViewModel
                 presetJsonData.Application = DataManager.Instance.InputFileList.Application;
                 presetJsonData.WriteToJson(Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, (newID + ".json")));
             }
-            //プリセットにない名前のレーザが対象に無い場合は常備
+            //プリセットにない名前のレイヤーが対象に無い場合は常備
             targetLayerListJson.FileVersion = "1.00";
             targetLayerListJson.Application = DataManager.Instance.InputFileList.Application;
             targetLayerListJson.WriteToJson(targetLayerListPath);
@@ -594,7 +589,7 @@ namespace CutSettingTool.ViewModel
         public bool UpdatePresetNameListJson()
         {
             //表示用のDBを作る
-            List<PresetListInfo> presetNameListJsonTemp = new List<PresetListInfo>(presetNameListJson.PresetLists.Select(item => item.Clone()).ToList());
+            List<PresetListInfo> presetNameListJsonTemp = presetNameListJson.PresetLists.Select(item => item.Clone()).ToList();
             // With an empty stored list there is nothing to reorder, and the list is left
             // untouched.
             if (presetNameListJsonTemp == null || presetNameListJsonTemp.Count == 0)
