@@ -536,7 +536,7 @@ namespace CutSettingTool.ViewModel
             autoCreatePresetInfoJson.Favorite.FavoriteConditionSelect = loadConditionSelectType;
 
 
-            ColorFavorite colorFavorite = new ColorFavorite();
+            ColorFavorite colorFavorite;
             // The other field is cleared in each entry, so a preset holds only tools or only
             // conditions, matching FavoriteConditionSelect.
             if (loadConditionSelectType == ConditionSelectType.Tool)
@@ -583,8 +583,7 @@ namespace CutSettingTool.ViewModel
 
 
             // プリセットファイルに上書き保存
-            string presetFilePath = "";
-            presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
+            string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
             autoCreatePresetInfoJson.FileVersion = "1.00";
             autoCreatePresetInfoJson.Application = DataManager.Instance.InputFileList.Application;
             autoCreatePresetInfoJson.WriteToJson(presetFilePath);
