@@ -525,7 +525,7 @@ public partial class EditPage : ContentPage
             }
             else
             {
-                _editViewModel.AddColorFacoriteLists(colorSet);
+                _editViewModel.AddColorFavoriteLists(colorSet);
             }
         }
     }
@@ -552,7 +552,7 @@ public partial class EditPage : ContentPage
             }
             else
             {
-                _editViewModel.EditColorFacoriteLists(index, colorSet);
+                _editViewModel.EditColorFavoriteLists(index, colorSet);
             }
         }
     }
@@ -571,7 +571,7 @@ public partial class EditPage : ContentPage
             // unchanged.
             if ((bool)ret)
             {
-                _editViewModel.DeleteColorFacoriteLists(index);
+                _editViewModel.DeleteColorFavoriteLists(index);
             }
         }
     }

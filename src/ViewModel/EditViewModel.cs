@@ -648,21 +648,21 @@ namespace CutSettingTool.ViewModel
         }
 
         /// <summary>色の行を追加</summary>
-        public void AddColorFacoriteLists(View.ColorSet colorSet)
+        public void AddColorFavoriteLists(View.ColorSet colorSet)
         {
             FavoritesSettingsLists.Add(new FavoritesSettingsList { Mode = _colorMode, Output = true, Paint = colorSet.Paint, Line = colorSet.Line });
             SetOutputOrder();
         }
 
         /// <summary>色の行を変更</summary>
-        public void EditColorFacoriteLists(int index, View.ColorSet colorSet)
+        public void EditColorFavoriteLists(int index, View.ColorSet colorSet)
         {
             FavoritesSettingsLists[index].Paint = colorSet.Paint;
             FavoritesSettingsLists[index].Line = colorSet.Line;
         }
 
         /// <summary>色の行を削除</summary>
-        public void DeleteColorFacoriteLists(int index)
+        public void DeleteColorFavoriteLists(int index)
         {
             FavoritesSettingsLists.RemoveAt(index);
             SetOutputOrder();
