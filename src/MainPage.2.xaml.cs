@@ -70,7 +70,7 @@ public partial class MainPage : ContentPage
     }
 
     
-    private void ViewModel_NotifyViewRecorderSorted(object? sender, EventArgs e)
+    private void ViewModel_NotifyViewReorderSorted(object? sender, EventArgs e)
     {
         // Refreshes the preset list whenever the view model reports that its recorders were
         // re-sorted.
@@ -90,7 +90,7 @@ public partial class MainPage : ContentPage
     {
         // Detaches the sort handler when the window is destroyed so the view model no longer calls
         // back into this page.
-        this._viewModel.NotifyViewRecorderSorted -= ViewModel_NotifyViewRecorderSorted;
+        this._viewModel.NotifyViewReorderSorted -= ViewModel_NotifyViewReorderSorted;
     }
 
     #region 各クリックイベント

@@ -40,7 +40,7 @@ namespace CutSettingTool
 
             // This is subscribed before the binding is set, so every reorder refreshes the
             // name-list data.
-            _mainViewModel.NotifyViewRecorderSorted += ViewModel_NotifyViewRecorderSorted;
+            _mainViewModel.NotifyViewReorderSorted += ViewModel_NotifyViewReorderSorted;
             BindingContext = _mainViewModel;
             // A failed preset-list load marks the list as not to be saved, just like a failed
             // machine-info load.
@@ -188,7 +188,7 @@ namespace CutSettingTool
 
         }
 
-        private void ViewModel_NotifyViewRecorderSorted(object sender, EventArgs e)
+        private void ViewModel_NotifyViewReorderSorted(object sender, EventArgs e)
         {
             try
             {

@@ -38,7 +38,7 @@ namespace CutSettingTool.ViewModel
         /// <summary>
         /// ドラッグアンドドロップで、初期カラー設定のビューの並び替えが完了した時。
         /// </summary>
-        public event EventHandler NotifyViewRecorderSorted;
+        public event EventHandler NotifyViewReorderSorted;
 
         /// <summary>
         /// 色セットのドラッグ完了コマンド。

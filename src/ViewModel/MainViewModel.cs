@@ -112,10 +112,10 @@ namespace CutSettingTool.ViewModel
             }
         }
 
-        public event EventHandler NotifyViewRecorderSorted;
+        public event EventHandler NotifyViewReorderSorted;
         private void OnReorderCompleted()
         {
-            NotifyViewRecorderSorted?.Invoke(this, EventArgs.Empty);
+            NotifyViewReorderSorted?.Invoke(this, EventArgs.Empty);
         }
 
         public bool LoadPrisetListJson()
