@@ -353,7 +353,7 @@ public partial class ImportDefaultPage : ContentPage
         Content = grdRoot;
     }
 
-    private object LoadRadioButtonTemplate() => new dq().LoadDataTemplate();
+    private object LoadRadioButtonTemplate() => new TabRadioButtonTemplate().LoadDataTemplate();
 
     private object LoadConditionPresetItemTemplate()
     {

@@ -7,9 +7,9 @@ namespace CutSettingTool.View
     public partial class ImportDefaultPage : ContentPage
     {
         /// <summary>
-        ///     LoadDataTemplate
+        ///     The control template of the tab-style radio buttons
         /// </summary>
-        private sealed partial class dq
+        private sealed partial class TabRadioButtonTemplate
         {
             /// <summary>
             /// Builds a new tile tree on each call. The RadioButton lookups below only resolve when
@@ -17,29 +17,29 @@ namespace CutSettingTool.View
             /// </summary>
             internal object LoadDataTemplate()
             {
-                var frame2 = new Frame();
-                frame2.StyleId = "aaa";
-                frame2.CornerRadius = 0f;
-                frame2.Padding = new Thickness(0d);
+                var frame = new Frame();
+                frame.StyleId = "aaa";
+                frame.CornerRadius = 0f;
+                frame.Padding = new Thickness(0d);
 
                 // The group and state names must match the RadioButton's own visual state names,
                 // or the colours never switch. Border and background share one colour, so the tile
                 // shows no outline.
-                var visualState = new VisualState { Name = "Checked" };
-                visualState.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#F2F2F2") });
-                visualState.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#F2F2F2") });
+                var checkedState = new VisualState { Name = "Checked" };
+                checkedState.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#F2F2F2") });
+                checkedState.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#F2F2F2") });
 
-                var visualState1 = new VisualState { Name = "Unchecked" };
-                visualState1.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#E2E2E2") });
-                visualState1.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#E2E2E2") });
+                var uncheckedState = new VisualState { Name = "Unchecked" };
+                uncheckedState.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#E2E2E2") });
+                uncheckedState.Setters.Add(new Setter { Property = Microsoft.Maui.Controls.Frame.BorderColorProperty, Value = Color.FromArgb("#E2E2E2") });
 
                 var group = new VisualStateGroup { Name = "CheckedStates" };
-                group.States.Add(visualState);
-                group.States.Add(visualState1);
+                group.States.Add(checkedState);
+                group.States.Add(uncheckedState);
 
                 var list = new VisualStateGroupList();
                 list.Add(group);
-                VisualStateManager.SetVisualStateGroups(frame2, list);
+                VisualStateManager.SetVisualStateGroups(frame, list);
 
                 // The top row fills the tile. The bottom row is fixed at 1 unit high for the
                 // underline.
@@ -61,25 +61,25 @@ namespace CutSettingTool.View
 
                 // When checked, the line takes the tile's #F2F2F2 and blends in. When unchecked,
                 // it turns black under the #E2E2E2 tile.
-                var dataTrigger = new DataTrigger(typeof(BoxView))
+                var checkedTrigger = new DataTrigger(typeof(BoxView))
                 {
                     Binding = new Binding("IsChecked", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(RadioButton))),
                     Value = "True"
                 };
-                dataTrigger.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#F2F2F2") });
-                boxView.Triggers.Add(dataTrigger);
+                checkedTrigger.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Color.FromArgb("#F2F2F2") });
+                boxView.Triggers.Add(checkedTrigger);
 
-                var dataTrigger1 = new DataTrigger(typeof(BoxView))
+                var uncheckedTrigger = new DataTrigger(typeof(BoxView))
                 {
                     Binding = new Binding("IsChecked", source: new RelativeBindingSource(RelativeBindingSourceMode.FindAncestor, typeof(RadioButton))),
                     Value = "False"
                 };
-                dataTrigger1.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Colors.Black });
-                boxView.Triggers.Add(dataTrigger1);
+                uncheckedTrigger.Setters.Add(new Setter { Property = VisualElement.BackgroundColorProperty, Value = Colors.Black });
+                boxView.Triggers.Add(uncheckedTrigger);
 
                 grid.Children.Add(boxView);
-                frame2.Content = grid;
-                return frame2;
+                frame.Content = grid;
+                return frame;
             }
         }
     }

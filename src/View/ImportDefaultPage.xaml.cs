@@ -170,7 +170,6 @@ public partial class ImportDefaultPage : ContentPage
 						_viewModel.DesignDataList.Add(newCond);
 					}
 				}
-				;
 			}
 		}
 		return true;
@@ -251,7 +250,6 @@ public partial class ImportDefaultPage : ContentPage
 							_viewModel.DesignDataList.Add(newCond);
 						}
 					}
-					;
 				}
 			}
 
@@ -294,7 +292,6 @@ public partial class ImportDefaultPage : ContentPage
 							_viewModel.DesignDataList.Add(newCond);
 						}
 					}
-					;
 				}
 			}
 
