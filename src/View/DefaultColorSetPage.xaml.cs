@@ -1,21 +1,14 @@
-using System.ComponentModel.Design.Serialization;
 using CutSettingTool.Common;
 using CutSettingTool.JsonAccess.Data;
 using CutSettingTool.View.PopupView;
 using CutSettingTool.ViewModel;
 using CommunityToolkit.Maui.Views;
 using Microsoft.Maui.Controls;
-using static System.Net.Mime.MediaTypeNames;
 using System.Text.Json;
 using static Microsoft.Maui.Controls.Element;
 using CutSettingTool.Translate;
-using Microsoftmaui = Microsoft.Maui;
-using static System.Runtime.InteropServices.JavaScript.JSType;
-using System.Runtime.InteropServices.JavaScript;
 using Microsoft.Maui.Graphics;
 using System.Linq;
-using Microsoft.Maui.Graphics.Text;
-using Microsoft.Maui.Graphics.Platform;
 using CutSettingTool.JsonAccess;
 
 namespace CutSettingTool.View
@@ -67,7 +60,7 @@ namespace CutSettingTool.View
         {
             base.OnAppearing();
 
-            bool ErrFlag = false;
+            bool errFlag = false;
             // ファイルバージョン確認
             ApplicationInfo? appinfo = null;
             // Any one of the three files with a version above 1.00 raises the warning; only the
@@ -77,20 +70,20 @@ namespace CutSettingTool.View
             if (Convert.ToDouble(_defaultColorSetPageModel.colorListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = _defaultColorSetPageModel.colorListJson.Application;
-                ErrFlag = true;
+                errFlag = true;
             } else if (Convert.ToDouble(_defaultColorSetPageModel.favoriteJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = null;
-                ErrFlag = true;
+                errFlag = true;
             } else if (Convert.ToDouble(_defaultColorSetPageModel.designDataColorsJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = null;
-                ErrFlag = true;
+                errFlag = true;
             }
 
             // If the user dismisses the version warning or answers anything but true, the page
             // closes before any editing, so a newer file is not overwritten by this screen.
-            if (ErrFlag)
+            if (errFlag)
             {
                 GeneralPurposePopupView popup = new(PresetUtility.GetFileVersionErrMsg(appinfo));
                 var result = await this.ShowPopupAsync(popup);
@@ -250,46 +243,43 @@ namespace CutSettingTool.View
 
         private void btnLauncherMenu_Clicked(object sender, EventArgs e)
         {
-            DefaultColorSet defaultColorList;
+            DefaultColorSet defaultColorSet;
             // Stays -1 if the tapped item is in neither list; Edit and Delete then receive -1.
             int index = -1;
             // ボタンがタップされた時のアクション
             var button = sender as Button;
             if (button != null)
             {
-                defaultColorList = button.BindingContext as DefaultColorSet;
-                if (defaultColorList != null)
+                defaultColorSet = button.BindingContext as DefaultColorSet;
+                if (defaultColorSet != null)
                 {
-                    // Unused; the action sheet is presented from the key window's root controller
-                    // instead of being anchored to the button.
-                    var _mainMenu = button.Handler?.PlatformView;
                     var alert = UIKit.UIAlertController.Create(null, null, UIKit.UIAlertControllerStyle.ActionSheet);
                     alert.AddAction(UIKit.UIAlertAction.Create(Resouce.EditColor, UIKit.UIAlertActionStyle.Default, async _ => {
                         // The index is looked up when the action runs, not when the menu opens, so
                         // it reflects any changes made to the lists in between. RGB is searched
                         // first, so an item appearing in both lists resolves to its RGB position.
-                        if (_defaultColorSetPageModel.DefaultColorListRGB.Contains(defaultColorList))
+                        if (_defaultColorSetPageModel.DefaultColorListRGB.Contains(defaultColorSet))
                         {
-                            index = _defaultColorSetPageModel.DefaultColorListRGB.IndexOf(defaultColorList);
+                            index = _defaultColorSetPageModel.DefaultColorListRGB.IndexOf(defaultColorSet);
                         }
-                        else if (_defaultColorSetPageModel.DefaultColorListCMYK.Contains(defaultColorList))
+                        else if (_defaultColorSetPageModel.DefaultColorListCMYK.Contains(defaultColorSet))
                         {
-                            index = _defaultColorSetPageModel.DefaultColorListCMYK.IndexOf(defaultColorList);
+                            index = _defaultColorSetPageModel.DefaultColorListCMYK.IndexOf(defaultColorSet);
                         }
-                        await EditColor(defaultColorList, index);
+                        await EditColor(defaultColorSet, index);
                     }));
 
                     alert.AddAction(UIKit.UIAlertAction.Create(Resouce.DeleteColor, UIKit.UIAlertActionStyle.Default, async _ =>
                     {
-                        if (_defaultColorSetPageModel.DefaultColorListRGB.Contains(defaultColorList))
+                        if (_defaultColorSetPageModel.DefaultColorListRGB.Contains(defaultColorSet))
                         {
-                            index = _defaultColorSetPageModel.DefaultColorListRGB.IndexOf(defaultColorList);
+                            index = _defaultColorSetPageModel.DefaultColorListRGB.IndexOf(defaultColorSet);
                         }
-                        else if (_defaultColorSetPageModel.DefaultColorListCMYK.Contains(defaultColorList))
+                        else if (_defaultColorSetPageModel.DefaultColorListCMYK.Contains(defaultColorSet))
                         {
-                            index = _defaultColorSetPageModel.DefaultColorListCMYK.IndexOf(defaultColorList);
+                            index = _defaultColorSetPageModel.DefaultColorListCMYK.IndexOf(defaultColorSet);
                         }
-                        await DeleteColor(defaultColorList, index);
+                        await DeleteColor(defaultColorSet, index);
                     }));
                     alert.AddAction(UIKit.UIAlertAction.Create(Resouce.Cancel, UIKit.UIAlertActionStyle.Cancel, null));
 
@@ -302,9 +292,9 @@ namespace CutSettingTool.View
         /// Edits the entry at index in the current colour mode; the conflict check excludes that
         /// same index so an unchanged entry does not conflict with itself.
         /// </summary>
-        private async Task EditColor(DefaultColorSet defaultColorList, int index)
+        private async Task EditColor(DefaultColorSet defaultColorSet, int index)
         {
-            var updatePopup = new ColorEditPopupView(Resouce.DefaultColorSet, StartMode.Edit, defaultColorList);
+            var updatePopup = new ColorEditPopupView(Resouce.DefaultColorSet, StartMode.Edit, defaultColorSet);
 
             var result = await this.ShowPopupAsync(updatePopup) as ColorSet;
 
@@ -325,9 +315,9 @@ namespace CutSettingTool.View
             }
         }
 
-        private async Task DeleteColor(DefaultColorSet defaultColorList , int index)
+        private async Task DeleteColor(DefaultColorSet defaultColorSet , int index)
         {
-            var popup = new ColorDeletePopupView(defaultColorList);
+            var popup = new ColorDeletePopupView(defaultColorSet);
 
             var result = await this.ShowPopupAsync(popup);
 
