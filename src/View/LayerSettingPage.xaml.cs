@@ -22,11 +22,11 @@ namespace CutSettingTool.View
             _viewModel = new LayerSettingViewModel();
             if (DataManager.Instance.ModoInfo != null)
             {
-                string ModelName = string.Empty;
+                string modelName = string.Empty;
                 // If the tag lookup fails, ModelName keeps the view model's value.
-                if (Utility.GetStringFromTagname(DataManager.Instance.ModoInfo.Machine.Name, ref ModelName))
+                if (Utility.GetStringFromTagname(DataManager.Instance.ModoInfo.Machine.Name, ref modelName))
                 {
-                    _viewModel.ModelName  = ModelName;
+                    _viewModel.ModelName  = modelName;
                 }
             }
             // The binding is set before loading so the layer list fills through the bound
@@ -48,7 +48,7 @@ namespace CutSettingTool.View
         protected async override void OnAppearing()
         {
             bool isErr = false;
-            ApplicationInfo? ApplicationInfo = null;
+            ApplicationInfo? appInfo = null;
             base.OnAppearing();
             // FileVersion is parsed with en-US culture so "1.05" reads with a decimal point on any
             // system locale. Any value above 1.00 counts as a newer format, for example "1.10"
@@ -56,19 +56,19 @@ namespace CutSettingTool.View
             // the layer file passes.
             if (Convert.ToDouble(_viewModel.layerListJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
             {
-                ApplicationInfo = _viewModel.layerListJson.Application;
+                appInfo = _viewModel.layerListJson.Application;
                 isErr = true;
             }
             else if (Convert.ToDouble(_viewModel.favoriteJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
             {
                 // The favorite file carries no Application info for the message, so null is passed
                 // on.
-                ApplicationInfo = null;
+                appInfo = null;
                 isErr = true;
             }
             if (isErr)
             {
-                GeneralPurposePopupView popup = new GeneralPurposePopupView(PresetUtility.GetFileVersionErrMsg(ApplicationInfo));
+                GeneralPurposePopupView popup = new GeneralPurposePopupView(PresetUtility.GetFileVersionErrMsg(appInfo));
                 object data = await this.ShowPopupAsync(popup);
                 // Only an explicit true keeps the page open. Dismissing the popup returns a
                 // non-bool or false, and the window closes.
@@ -231,7 +231,7 @@ namespace CutSettingTool.View
         /// <remarks>ポップアップではシートの読み込みが正常にできないので画面遷移</remarks>
         private async Task InportFavorites()
         {
-            ImportLayerPage? secondWindow = null;
+            ImportLayerPage? importPage = null;
             try
             {
                 GeneralPurposePopupView popup = new GeneralPurposePopupView(Resouce.MMsgCreateLayers, new string[] { "" });
@@ -242,10 +242,10 @@ namespace CutSettingTool.View
                     // Covers the page so it cannot be edited while the import window is open.
                     InputBlocker.IsVisible = true;
 
-                    secondWindow = new ImportLayerPage();
+                    importPage = new ImportLayerPage();
 
                     // セカンドウィンドウの生成と表示
-                    _childWindow = new Window(secondWindow)
+                    _childWindow = new Window(importPage)
                     {
                         Title = Resouce.LayerSetting + " > " + Resouce.InportFavorites,
                     };
@@ -255,7 +255,7 @@ namespace CutSettingTool.View
                     {
                         // An empty list means nothing was chosen. Layers are added before
                         // CreatePreset so the presets have their layers to attach to.
-                        var importedLayerList = secondWindow!.LoadLayerNameList;
+                        var importedLayerList = importPage!.LoadLayerNameList;
                         if (importedLayerList.Count > 0)
                         {
 
@@ -263,7 +263,7 @@ namespace CutSettingTool.View
                             _viewModel.FavoriteLayerAdd(importedLayerList);
 
                             // プリセットを引き継いでインポート
-                            _viewModel.CreatePreset(secondWindow.LoadConditionSelectType);
+                            _viewModel.CreatePreset(importPage.LoadConditionSelectType);
                         }
                         InputBlocker.IsVisible = false;
                     };
@@ -340,8 +340,7 @@ namespace CutSettingTool.View
                 }
                 if (presetNames.Count > 0)//関連している条件プリセットがあったとき
                 {
-                    string[] summary = presetNames.ToList().ToArray();
-                    popup = new GeneralPurposePopupView(layer.LayerName + " " + Resouce.QMsgPresetDelete, new string[] { string.Join(Environment.NewLine, summary) });
+                    popup = new GeneralPurposePopupView(layer.LayerName + " " + Resouce.QMsgPresetDelete, new string[] { string.Join(Environment.NewLine, presetNames) });
 
                     data = await this.ShowPopupAsync(popup);
                     if (data == null || (bool)data == false)
