@@ -62,8 +62,8 @@ public class LayerSettingTests
             favorites["layerCondition"]!["favoriteList"]!.AsArray().Add(new JsonObject { ["layerName"] = name, ["tool"] = "", ["condition"] = "Standard" });
         File.WriteAllText(Path.Combine(run.Data, "Favorite.json"), favorites.ToJsonString());
         var original = Directory.GetFiles(run.Presets);
-        var screen = run.Run("tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "tap btnRoad", "tap btnOk",
-            "tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "check rbtSetConditionTool", "tap btnRoad", "tap btnCancel");
+        var screen = run.Run("tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "tap btnLoad", "tap btnOk",
+            "tap btnLayerSetting", "tap btnFromFavorite", "tap OK", "check rbtSetConditionTool", "tap btnLoad", "tap btnCancel");
         Assert.Contains("== page ImportLayerPage", screen);
         Assert.Equal(["Cut", "Crease", "Score", "Fold"], Layers(run));
         var ids = Json(run, "Presets/LayerList.json")["layerList"]!.AsArray().Select(l => (string)l!["layerId"]!).ToArray();

@@ -49,15 +49,14 @@ public partial class ImportLayerPage : ContentPage
         UpdateLayerList();
     }
     // 「確定」ボタン押下処理
-    private void btnRoad_Clicked(object sender, EventArgs e)
+    private void btnLoad_Clicked(object sender, EventArgs e)
     {
         // Every listed layer name is returned; there is no per-row check here.
         if (BindingContext is not ImportLayerViewModel vm) return;
         // レイヤ名を抽出して LoadLayerNameList に入れる
-        var checkedItems = vm.LayerLists
+        this.LoadLayerNameList = vm.LayerLists
             .Select(item => item.LayerName)
             .ToList();
-        this.LoadLayerNameList = checkedItems;
         LoadConditionSelectType = vm.IsFavoriteToolSelected ? ConditionSelectType.Tool : ConditionSelectType.Condition;
         this.Close();
     }
@@ -73,12 +72,7 @@ public partial class ImportLayerPage : ContentPage
     }
     private void UpdateLayerList()
     {
-        ImportLayerViewModel vm;
-        if (BindingContext is ImportLayerViewModel cp)
-        {
-            vm = cp; // キャストが成功した場合
-        }
-        else
+        if (BindingContext is not ImportLayerViewModel vm)
         {
             throw new InvalidCastException("BindingContext は ImportLayerViewModel 型ではありません。");
         }
@@ -97,8 +91,8 @@ public partial class ImportLayerPage : ContentPage
         // ViewModel へ設定
         vm.LayerLists = new ObservableCollection<LayerList>(layerLists);
         // ListView へ設定
-        cbxHeader.RemoveBinding(ListView.ItemsSourceProperty);
-        cbxHeader.SetBinding(ListView.ItemsSourceProperty, new Binding(nameof(vm.LayerLists), source: vm, mode: BindingMode.OneWay));
+        lvwLayerList.RemoveBinding(ListView.ItemsSourceProperty);
+        lvwLayerList.SetBinding(ListView.ItemsSourceProperty, new Binding(nameof(vm.LayerLists), source: vm, mode: BindingMode.OneWay));
     }
     public partial class ImportLayerViewModel : ObservableValidator
     {
