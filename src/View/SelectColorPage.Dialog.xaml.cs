@@ -51,12 +51,12 @@ public partial class SelectColorPage : ContentPage
 
             // One popup is built up front and reused; each failing check returns before closing,
             // so the dialog stays open for correction.
-            CheckMessagePopupView popup1 = new CheckMessagePopupView(Translate.LocalizationManager.GetString("M_ColorSelectionErr"));
+            CheckMessagePopupView popup = new CheckMessagePopupView(Translate.LocalizationManager.GetString("M_ColorSelectionErr"));
 
             // 色未選択のチェック
             if (this.SelectedColor == null)
             {
-                await this.ShowPopupAsync(popup1);
+                await this.ShowPopupAsync(popup);
                 return;
             }
             // カスタムカラーなら名称をチェック
@@ -64,20 +64,20 @@ public partial class SelectColorPage : ContentPage
             {
                 // Base message is replaced so a name error reads as the name prefix plus one
                 // reason appended below.
-                popup1.Message = Translate.LocalizationManager.GetString("M_CustomNameErr");
+                popup.Message = Translate.LocalizationManager.GetString("M_CustomNameErr");
 
                 // カスタムカラー名称未入力のチェック
                 if (string.IsNullOrWhiteSpace(this.SelectedColor.ColorName))
                 {
-                    popup1.Message += Translate.LocalizationManager.GetString("M_NoStringErr");
-                    await this.ShowPopupAsync(popup1);
+                    popup.Message += Translate.LocalizationManager.GetString("M_NoStringErr");
+                    await this.ShowPopupAsync(popup);
                     return;
                 }
                 // カスタムカラー名称長さのチェック
                 if (this.SelectedColor.ColorName.Length > 100)
                 {
-                    popup1.Message += Translate.LocalizationManager.GetString("M_OverLengthErr");
-                    await this.ShowPopupAsync(popup1);
+                    popup.Message += Translate.LocalizationManager.GetString("M_OverLengthErr");
+                    await this.ShowPopupAsync(popup);
                     return;
                 }
             }
