@@ -107,7 +107,7 @@ namespace CutSettingTool.View
                     HorizontalOptions = LayoutOptions.Center,
                     BackgroundColor = CellBackgroundColor
                 };
-                // Every row's button shares one handler; the sender is passed on so the view model
+                // Every row's button shares one handler; the sender is passed on so the handler
                 // can tell which button was pressed.
                 favoriteButton.Clicked += btnFavoriteMenu_Clicked;
                 var favoriteBorder = CreateCell(30d, favoriteButton);

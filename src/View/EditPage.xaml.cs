@@ -307,7 +307,7 @@ public partial class EditPage : ContentPage
 
         // The menu works only for rows bound to a FavoritesSettingsList; any other sender is
         // ignored.
-        if (sender is not Button { BindingContext: FavoritesSettingsList favoritesSettingsList } _)
+        if (sender is not Button { BindingContext: FavoritesSettingsList favoritesSettingsList })
             return;
 
         var alert = UIKit.UIAlertController.Create("", "", UIKit.UIAlertControllerStyle.Alert);
