@@ -31,8 +31,8 @@ public partial class ColorEditPopupView : CommunityToolkit.Maui.Views.Popup
     /// </summary>
     /// <param name="parentWindowName">自分を呼び出した親ウインドウ名</param>
     /// <param name="startMode">起動元のモード</param>       
-    /// <param name="colorISetnfo">editStorage()側の編集元情報</param>  
-    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorISetnfo)
+    /// <param name="colorSetInfo">editStorage()側の編集元情報</param>  
+    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorSetInfo)
     {
         InitializeComponent();
 
@@ -41,7 +41,7 @@ public partial class ColorEditPopupView : CommunityToolkit.Maui.Views.Popup
 
         // Edits work on a new ColorSet built from the argument, and it is only handed back through
         // btnApplicable_Clicked.
-        colorEditInfo = new(colorISetnfo);
+        colorEditInfo = new(colorSetInfo);
 
         UpdateColor();
 

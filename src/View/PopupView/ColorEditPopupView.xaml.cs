@@ -12,7 +12,7 @@ public partial class ColorEditPopupView : Popup
 
     private string _parentWindowName;
 
-    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorISetnfo)
+    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorSetInfo)
     {
         InitializeComponent();
 
@@ -22,7 +22,7 @@ public partial class ColorEditPopupView : Popup
 
         // Edits go to a clone, so cancelling or closing without Apply leaves the caller's ColorSet
         // untouched.
-        this._colorSetInfo = (ColorSet)colorISetnfo.Clone();
+        this._colorSetInfo = (ColorSet)colorSetInfo.Clone();
 
         if (startMode == StartMode.Add)
         {
