@@ -105,8 +105,8 @@ public partial class ColorEditPopupView : CommunityToolkit.Maui.Views.Popup
             colorEditInfo = new();
         }
 
-        lblPaintColor.Text = colorEditInfo.PaintColor.ColorText + ((colorEditInfo.PaintColor.IsSpotColor) ? "(TINT100%)" : "");
-        lblLineColor.Text = colorEditInfo.LineColor.ColorText + ((colorEditInfo.LineColor.IsSpotColor) ? "(TINT100%)" : "");
+        scvPaint.Text = colorEditInfo.PaintColor.ColorText + ((colorEditInfo.PaintColor.IsSpotColor) ? "(TINT100%)" : "");
+        scvLine.Text = colorEditInfo.LineColor.ColorText + ((colorEditInfo.LineColor.IsSpotColor) ? "(TINT100%)" : "");
         //ボタンの背景色を更新
         if (colorEditInfo.IsMixedColor == true)
         {

@@ -35,9 +35,9 @@ public partial class ColorEditPopupView : Popup
     private void UpdateColor()
     {
         this.lblPaint.Text = this._colorSetInfo.PaintColorName;
-        this.lblPaintColor.CellColor = this._colorSetInfo.Paint.Color;
+        this.scvPaint.CellColor = this._colorSetInfo.Paint.Color;
         this.lblLine.Text = this._colorSetInfo.LineColorName;
-        this.lblLineColor.CellColor = this._colorSetInfo.Line.Color;
+        this.scvLine.CellColor = this._colorSetInfo.Line.Color;
 
         // Apply needs at least one of the two colours set.
         if (this._colorSetInfo.Paint.Color == null && this._colorSetInfo.Line.Color == null)
