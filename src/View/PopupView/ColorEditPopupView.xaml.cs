@@ -125,7 +125,7 @@ public partial class ColorEditPopupView : Popup
             }
         };
 
-        Utility.OpenSizedWindows(this._childWindow, 460, 600);
+        Utility.OpenSizedWindows(this._childWindow, Const.SIZE_SELECT_COL_PAGE_W, Const.SIZE_SELECT_COL_PAGE_H);
     }
 
     private void btnCancel_Clicked(object sender, EventArgs e)

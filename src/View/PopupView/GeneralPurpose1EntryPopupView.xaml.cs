@@ -1,3 +1,4 @@
+using CutSettingTool.Common;
 using CutSettingTool.Translate;
 
 namespace CutSettingTool.View.PopupView
@@ -64,7 +65,7 @@ namespace CutSettingTool.View.PopupView
                 ErrorLabel.Text = LocalizationManager.GetString("M_NoStringErr");
                 return;
             }
-            else if (_newName.Length>100)
+            else if (_newName.Length>Const.NAME_LENGTH_MAX)
             {
                 ErrorLabel.Text = LocalizationManager.GetString("M_OverLengthErr");
                 return;

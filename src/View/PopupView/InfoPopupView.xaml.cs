@@ -240,7 +240,7 @@ public partial class InfoPopupView : Popup
     private IView CreateDataCell(OutputInfoData dt, OutputConditionItem item)
     {
         // This dash stays only for items that no case below handles.
-        string str = "-";
+        string str = Const.NO_DATA;
 
         // OutputInfoDataから各データを取り出し、Stringに格納する
         switch (item)
