@@ -19,7 +19,7 @@ public partial class InfoPopupView : CommunityToolkit.Maui.Views.Popup
         InitializeComponent();
     }
 
-    private void BuildTable2()
+    private void BuildTable()
     {
     }
 

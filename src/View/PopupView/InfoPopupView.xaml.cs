@@ -24,11 +24,11 @@ public partial class InfoPopupView : Popup
 
         // The table is built once here from the data passed in. Changing _dt later does not redraw
         // the grids.
-        BuildTable2();
+        BuildTable();
     }
 
 
-    private void BuildTable2()
+    private void BuildTable()
     {
         // ーーー 1. 行・列の定義を作成する
         #region １. 行・列の定義を作成する
@@ -134,7 +134,7 @@ public partial class InfoPopupView : Popup
 
     /// <summary>
     /// This appends one fixed 18-unit row to both grids and fills it with the item's label and one
-    /// value per pass. It has to be called after BuildTable2 has set up the columns, because it
+    /// value per pass. It has to be called after BuildTable has set up the columns, because it
     /// only adds rows.
     /// </summary>
     private void CreateRow(OutputConditionItem item)
@@ -379,7 +379,7 @@ public partial class InfoPopupView : Popup
         };
 
         label.VerticalTextAlignment = TextAlignment.Center;
-        label.HorizontalTextAlignment = Microsoft.Maui.TextAlignment.Center;
+        label.HorizontalTextAlignment = TextAlignment.Center;
 
         return label;
     }
