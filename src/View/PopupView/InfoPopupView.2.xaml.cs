@@ -14,7 +14,7 @@ public partial class InfoPopupView : CommunityToolkit.Maui.Views.Popup
     /// <summary>
     /// コンストラク
     /// </summary>
-    public InfoPopupView(OutputInfo dts)
+    public InfoPopupView(OutputInfo outputInfo)
     {
         InitializeComponent();
     }

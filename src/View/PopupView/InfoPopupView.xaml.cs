@@ -8,7 +8,7 @@ namespace CutSettingTool.View.PopupView;
 
 public partial class InfoPopupView : Popup
 {
-    OutputInfo _dt;
+    OutputInfo _outputInfo;
 
     /// <summary>
     /// These are the fixed widths of the row-label column and of each pass's value column. The
@@ -17,12 +17,12 @@ public partial class InfoPopupView : Popup
     readonly int ROW_HEADER_W = 200;
     readonly int CLM_HEADER_W = 120;
 
-    public InfoPopupView(OutputInfo dts)
+    public InfoPopupView(OutputInfo outputInfo)
     {
         InitializeComponent();
-        _dt = dts;
+        _outputInfo = outputInfo;
 
-        // The table is built once here from the data passed in. Changing _dt later does not redraw
+        // The table is built once here from the data passed in. Changing _outputInfo later does not redraw
         // the grids.
         BuildTable();
     }
@@ -66,7 +66,7 @@ public partial class InfoPopupView : Popup
 
 
         // ーー（データ用）
-        int loopNum = _dt.outputInfoDatas.Count * 2;
+        int columnCount = _outputInfo.outputInfoDatas.Count * 2;
 
         for (int i = 0; i < offset; i++)
         {
@@ -77,7 +77,7 @@ public partial class InfoPopupView : Popup
         // CLM_HEADER_W. The odd column is an Auto column that holds only the vertical grid line.
         // For example, 3 passes give 6 columns: value columns 0, 2 and 4, and line columns 1, 3
         // and 5.
-        for (int i = 0; i < loopNum; i++)
+        for (int i = 0; i < columnCount; i++)
         {
             GridLength clmW = GridLength.Auto;
             if (i % 2 == 0)
@@ -89,18 +89,18 @@ public partial class InfoPopupView : Popup
         }
 
         // ー横罫線
-        IView lineHY = DrawLine(false, 1, 0, loopNum);
+        IView lineHY = DrawLine(false, 1, 0, columnCount);
         grdInfo.Children.Add(lineHY);
 
         // ー列間の縦罫線
-        for (int i = 1; i < loopNum; i += 2)
+        for (int i = 1; i < columnCount; i += 2)
         {
             IView lineHY2 = DrawLine(true, 0, i, offset);
             grdInfo.Children.Add(lineHY2);
         }
 
         // ー回数の見出し
-        for (int i = 0; i < _dt.outputInfoDatas.Count; i++)
+        for (int i = 0; i < _outputInfo.outputInfoDatas.Count; i++)
         {
             int n = (i * 2);
 
@@ -139,7 +139,7 @@ public partial class InfoPopupView : Popup
     /// </summary>
     private void CreateRow(OutputConditionItem item)
     {
-        int num = _dt.outputInfoDatas.Count * 2;
+        int columnCount = _outputInfo.outputInfoDatas.Count * 2;
         grdInfoHeader.RowDefinitions.Add(new RowDefinition { Height = 18 });
         grdInfo.RowDefinitions.Add(new RowDefinition { Height = 18 });
         // Both grids gain one row per item at the same time, so their row counts stay equal. The
@@ -152,7 +152,7 @@ public partial class InfoPopupView : Popup
         IView lineHY = DrawLine(true, rowID, 1, 1);
         grdInfoHeader.Children.Add(lineHY);
 
-        for (int i = 1; i < num; i += 2)
+        for (int i = 1; i < columnCount; i += 2)
         {
             IView dataLineHY = DrawLine(true, rowID, i, 1);
             grdInfo.Children.Add(dataLineHY);
@@ -167,12 +167,12 @@ public partial class InfoPopupView : Popup
         grdInfoHeader.Children.Add(rowH);
 
         // ーデータ部
-        for (int i = 0; i < _dt.outputInfoDatas.Count; i++)
+        for (int i = 0; i < _outputInfo.outputInfoDatas.Count; i++)
         {
             // A pass's value goes in its even column, the same column as its pass-number heading.
             int column = i * 2;
 
-            IView cell = CreateDataCell(_dt.outputInfoDatas[i], item);
+            IView cell = CreateDataCell(_outputInfo.outputInfoDatas[i], item);
             Grid.SetRow((BindableObject)cell, rowID);
             Grid.SetColumn((BindableObject)cell, column);
             grdInfo.Children.Add(cell);
