@@ -50,12 +50,10 @@ public partial class InfoPopupView : Popup
         }
 
         // ー ヘッダーの横罫線
-        IView headerH = DrawLine(false, 1, 0, offset);
-        grdInfoHeader.Children.Add(headerH);
+        grdInfoHeader.Children.Add(DrawLine(false, 1, 0, offset));
 
         // ー ヘッダーの縦罫線
-        IView headerV = DrawLine(true, 0, 1, 2);
-        grdInfoHeader.Children.Add(headerV);
+        grdInfoHeader.Children.Add(DrawLine(true, 0, 1, offset));
 
         // ヘッダーの基本
         string sName = Resouce.NumOfTimesCut;
@@ -89,14 +87,12 @@ public partial class InfoPopupView : Popup
         }
 
         // ー横罫線
-        IView lineHY = DrawLine(false, 1, 0, columnCount);
-        grdInfo.Children.Add(lineHY);
+        grdInfo.Children.Add(DrawLine(false, 1, 0, columnCount));
 
         // ー列間の縦罫線
         for (int i = 1; i < columnCount; i += 2)
         {
-            IView lineHY2 = DrawLine(true, 0, i, offset);
-            grdInfo.Children.Add(lineHY2);
+            grdInfo.Children.Add(DrawLine(true, 0, i, offset));
         }
 
         // ー回数の見出し
@@ -149,13 +145,11 @@ public partial class InfoPopupView : Popup
 
 
         // ー縦罫線
-        IView lineHY = DrawLine(true, rowID, 1, 1);
-        grdInfoHeader.Children.Add(lineHY);
+        grdInfoHeader.Children.Add(DrawLine(true, rowID, 1, 1));
 
         for (int i = 1; i < columnCount; i += 2)
         {
-            IView dataLineHY = DrawLine(true, rowID, i, 1);
-            grdInfo.Children.Add(dataLineHY);
+            grdInfo.Children.Add(DrawLine(true, rowID, i, 1));
         }
 
         // ーヘッダー部
