@@ -56,28 +56,28 @@ namespace CutSettingTool.View.PopupView
         {
             // Only trailing spaces are trimmed, so a name with leading spaces is kept as typed and
             // compared with the list as such.
-            string _newName = this.entNewName.Text.TrimEnd();
+            string newName = this.entNewName.Text.TrimEnd();
 
             // Blank or whitespace-only input keeps the dialog open; an empty string is returned
             // only by Cancel.
-            if (string.IsNullOrWhiteSpace(_newName))
+            if (string.IsNullOrWhiteSpace(newName))
             {
                 ErrorLabel.Text = LocalizationManager.GetString("M_NoStringErr");
                 return;
             }
-            else if (_newName.Length>Const.NAME_LENGTH_MAX)
+            else if (newName.Length>Const.NAME_LENGTH_MAX)
             {
                 ErrorLabel.Text = LocalizationManager.GetString("M_OverLengthErr");
                 return;
             }
-            else if (checkErrNameList(_newName))
+            else if (checkErrNameList(newName))
             {
                 ErrorLabel.Text = LocalizationManager.GetString("M_AlreadyRegisteredErr");
                 return;
             }
 
             // Close hands the trimmed name back as the popup result.
-            this.Close(_newName);
+            this.Close(newName);
         }
 
         // 与えられた値がリストにあるかどうか
