@@ -26,8 +26,6 @@ public partial class CopyPopupView : Popup
         // string and closes like Cancel.
         if (string.IsNullOrEmpty(entPresetName.Text)) return;
 
-        string str = entPresetName.Text.Trim();
-
-        Close(str);
+        Close(entPresetName.Text.Trim());
     }
 }
