@@ -5,7 +5,7 @@ namespace CutSettingTool.View.PopupView;
 
 public partial class NewPopupView
 {
-	#region ViewModel 관련
+	#region ViewModel関連
 	/// <summary>
 	/// Bound to the popup so that EnabledColorMode, driven by the Color radio button, also enables
 	/// or disables the CMYK and RGB choices.
@@ -13,18 +13,18 @@ public partial class NewPopupView
 	NewPopupViewModel _viewModel;
 
     /// <summary>
-    /// 생성할 PresetType
+    /// 生成するPresetType
     /// </summary>
     public PresetType PresetType { get; private set; }
     
     /// <summary>
-    /// 색상 모드
+    /// カラーモード
     /// </summary>
     public ColorMode ColorMode { get; set; }
-    #endregion ViewModel 관련
+    #endregion ViewModel関連
 
     /// <summary>
-    /// 생성자
+    /// コンストラクタ
     /// </summary>
     public NewPopupView()
 	{
@@ -69,7 +69,7 @@ public partial class NewPopupView
         bool _enabledColorMode;
 
         /// <summary>
-        /// 생성자
+        /// コンストラクタ
         /// </summary>
         public NewPopupViewModel()
         {
