@@ -12,7 +12,7 @@ public partial class ColorEditPopupView : Popup
 
     private string _parentWindowName;
 
-    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorISetnfo)
+    public ColorEditPopupView(string parentWindowName, StartMode startMode, ColorSet colorSetInfo)
     {
         InitializeComponent();
 
@@ -22,7 +22,7 @@ public partial class ColorEditPopupView : Popup
 
         // Edits go to a clone, so cancelling or closing without Apply leaves the caller's ColorSet
         // untouched.
-        this._colorSetInfo = (ColorSet)colorISetnfo.Clone();
+        this._colorSetInfo = (ColorSet)colorSetInfo.Clone();
 
         if (startMode == StartMode.Add)
         {
@@ -35,9 +35,9 @@ public partial class ColorEditPopupView : Popup
     private void UpdateColor()
     {
         this.lblPaint.Text = this._colorSetInfo.PaintColorName;
-        this.lblPaintColor.CellColor = this._colorSetInfo.Paint.Color;
+        this.scvPaint.CellColor = this._colorSetInfo.Paint.Color;
         this.lblLine.Text = this._colorSetInfo.LineColorName;
-        this.lblLineColor.CellColor = this._colorSetInfo.Line.Color;
+        this.scvLine.CellColor = this._colorSetInfo.Line.Color;
 
         // Apply needs at least one of the two colours set.
         if (this._colorSetInfo.Paint.Color == null && this._colorSetInfo.Line.Color == null)
@@ -125,7 +125,7 @@ public partial class ColorEditPopupView : Popup
             }
         };
 
-        Utility.OpenSizedWindows(this._childWindow, 460, 600);
+        Utility.OpenSizedWindows(this._childWindow, Const.SIZE_SELECT_COL_PAGE_W, Const.SIZE_SELECT_COL_PAGE_H);
     }
 
     private void btnCancel_Clicked(object sender, EventArgs e)

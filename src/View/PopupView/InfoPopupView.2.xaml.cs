@@ -14,12 +14,12 @@ public partial class InfoPopupView : CommunityToolkit.Maui.Views.Popup
     /// <summary>
     /// コンストラク
     /// </summary>
-    public InfoPopupView(OutputInfo dts)
+    public InfoPopupView(OutputInfo outputInfo)
     {
         InitializeComponent();
     }
 
-    private void BuildTable2()
+    private void BuildTable()
     {
     }
 
