@@ -67,15 +67,15 @@ namespace CutSettingTool.View
             // first match is reported, and only the colour list passes its Application info to the
             // message. The comparison uses en-US culture so that "1.00" parses with a dot
             // separator regardless of the user's locale.
-            if (Convert.ToDouble(_defaultColorSetPageModel.colorListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            if (Convert.ToDouble(_defaultColorSetPageModel.colorListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.COLORLIST_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = _defaultColorSetPageModel.colorListJson.Application;
                 errFlag = true;
-            } else if (Convert.ToDouble(_defaultColorSetPageModel.favoriteJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            } else if (Convert.ToDouble(_defaultColorSetPageModel.favoriteJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.FAVORITE_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = null;
                 errFlag = true;
-            } else if (Convert.ToDouble(_defaultColorSetPageModel.designDataColorsJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            } else if (Convert.ToDouble(_defaultColorSetPageModel.designDataColorsJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.DESIGNDATACOLORS_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
             {
                 appinfo = null;
                 errFlag = true;
@@ -136,7 +136,7 @@ namespace CutSettingTool.View
                     // 入力ブロック
                     InputBlocker.IsVisible = false;
                 };
-                Common.Utility.OpenSizedWindows(_childWindow, 460, 480);
+                Common.Utility.OpenSizedWindows(_childWindow, Common.Const.SIZE_IMPORT_DEFCOL_PAGE_W, Common.Const.SIZE_IMPORT_DEFCOL_PAGE_H);
             }
             catch (Exception ex)
             {
@@ -180,7 +180,7 @@ namespace CutSettingTool.View
                     // 入力ブロック
                     InputBlocker.IsVisible = false;
                 };
-                Common.Utility.OpenSizedWindows(_childWindow, 460, 480);
+                Common.Utility.OpenSizedWindows(_childWindow, Common.Const.SIZE_IMPORT_DEFCOL_PAGE_W, Common.Const.SIZE_IMPORT_DEFCOL_PAGE_H);
             }
             catch (Exception ex)
             {

@@ -140,25 +140,25 @@ public partial class EditPage : ContentPage
         ApplicationInfo app = null;
 
         // 表示前にoutdateなjsonなら表示しない。
-        if (Convert.ToDouble(_editViewModel._presetInfoJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+        if (Convert.ToDouble(_editViewModel._presetInfoJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.PRESET_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
         {
             app = _editViewModel._presetInfoJson.Application;
             errorEvent = true;
         }
         else if (_editViewModel._presetInfoJson.Preset.FavoriteType == Common.PresetType.Layer &&
-            Convert.ToDouble(_editViewModel._layerListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            Convert.ToDouble(_editViewModel._layerListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.LAYERLIST_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
         {
             app = _editViewModel._layerListJson.Application;
             errorEvent = true;
         }
         else if (_isNew && _editViewModel._presetInfoJson.Preset.FavoriteType == Common.PresetType.Color &&
-            Convert.ToDouble(_editViewModel._colorListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            Convert.ToDouble(_editViewModel._colorListJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.COLORLIST_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
         {
             app = _editViewModel._colorListJson.Application;
             errorEvent = true;
         }
         else if(_editViewModel._cutConditionJson != null && _editViewModel._cutConditionJson.CutConditions != null &&
-            Convert.ToDouble(_editViewModel._cutConditionJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", System.Globalization.CultureInfo.GetCultureInfo("en-US")))
+            Convert.ToDouble(_editViewModel._cutConditionJson.FileVersion, System.Globalization.CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.CUTCONDITION_SCHEMA_VERSION, System.Globalization.CultureInfo.GetCultureInfo("en-US")))
         {
             // Cut conditions carry no application info to report, so the message is built from a
             // null application.
@@ -396,7 +396,7 @@ public partial class EditPage : ContentPage
             };
 
             // サイズを指定してWindowを開く
-            Utility.OpenSizedWindows(_childWindow, 460, 600);
+            Utility.OpenSizedWindows(_childWindow, Const.SIZE_LAYER_SETTING_PAGE_W, Const.SIZE_LAYER_SETTING_PAGE_H);
         }
         catch (System.Exception ex)
         {

@@ -54,12 +54,12 @@ namespace CutSettingTool.View
             // system locale. Any value above 1.00 counts as a newer format, for example "1.10"
             // gives 1.1 > 1.0. The layer file is checked first, and the favorite file only when
             // the layer file passes.
-            if (Convert.ToDouble(_viewModel.layerListJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+            if (Convert.ToDouble(_viewModel.layerListJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.LAYERLIST_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
             {
                 appInfo = _viewModel.layerListJson.Application;
                 isErr = true;
             }
-            else if (Convert.ToDouble(_viewModel.favoriteJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+            else if (Convert.ToDouble(_viewModel.favoriteJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.FAVORITE_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
             {
                 // The favorite file carries no Application info for the message, so null is passed
                 // on.
@@ -269,7 +269,7 @@ namespace CutSettingTool.View
                     };
 
                     // The import window opens at 460 by 600.
-                    Utility.OpenSizedWindows(_childWindow, 460, 600);
+                    Utility.OpenSizedWindows(_childWindow, Const.SIZE_IMPORT_LAYER_PAGE_W, Const.SIZE_IMPORT_LAYER_PAGE_H);
                 }
             }
             catch (Exception ex)

@@ -179,7 +179,7 @@ namespace CutSettingTool.ViewModel
             string filePath = DataManager.Instance.InputFileList.InputFilePaths.ColorList;
             // The version and application stamp are written on every save, replacing whatever was
             // read.
-            colorListJson.FileVersion = "1.00";
+            colorListJson.FileVersion = Const.COLORLIST_SCHEMA_VERSION;
             colorListJson.Application = DataManager.Instance.InputFileList.Application;
             colorListJson.WriteToJson(filePath);
 
@@ -233,7 +233,7 @@ namespace CutSettingTool.ViewModel
         public bool WritePresetNameListDataJson()
         {
             string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
-            presetNameListJson.FileVersion = "1.00";
+            presetNameListJson.FileVersion = Const.PRESETLIST_SCHEMA_VERSION;
             presetNameListJson.Application = DataManager.Instance.InputFileList.Application;
             presetNameListJson.WriteToJson(filePath);
 
@@ -584,7 +584,7 @@ namespace CutSettingTool.ViewModel
 
             // プリセットファイルに上書き保存
             string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
-            autoCreatePresetInfoJson.FileVersion = "1.00";
+            autoCreatePresetInfoJson.FileVersion = Const.PRESET_SCHEMA_VERSION;
             autoCreatePresetInfoJson.Application = DataManager.Instance.InputFileList.Application;
             autoCreatePresetInfoJson.WriteToJson(presetFilePath);
 

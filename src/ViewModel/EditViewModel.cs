@@ -609,7 +609,7 @@ namespace CutSettingTool.ViewModel
             string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
 
             _presetNameListJson.PresetLists.Add(info);
-            _presetNameListJson.FileVersion = "1.00";
+            _presetNameListJson.FileVersion = Const.PRESETLIST_SCHEMA_VERSION;
             _presetNameListJson.Application = DataManager.Instance.InputFileList.Application;
 
             return _presetNameListJson.WriteToJson(filePath);
@@ -620,7 +620,7 @@ namespace CutSettingTool.ViewModel
         {
             string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetID + ".json");
 
-            _presetInfoJson.FileVersion = "1.00";
+            _presetInfoJson.FileVersion = Const.PRESET_SCHEMA_VERSION;
             _presetInfoJson.Application = DataManager.Instance.InputFileList.Application;
 
             return _presetInfoJson.WriteToJson(filePath);

@@ -94,7 +94,7 @@ namespace CutSettingTool.ViewModel
             }
 
             // Every write stamps the file version and application name before saving.
-            layerListJson.FileVersion = "1.00";
+            layerListJson.FileVersion = Const.LAYERLIST_SCHEMA_VERSION;
             layerListJson.Application = DataManager.Instance.InputFileList.Application;
 
             layerListJson.WriteToJson(filePath);
@@ -126,7 +126,7 @@ namespace CutSettingTool.ViewModel
             //ファイルパスの作成
             string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
 
-            this.presetNameListJson.FileVersion = "1.00";
+            this.presetNameListJson.FileVersion = Const.PRESETLIST_SCHEMA_VERSION;
             this.presetNameListJson.Application = DataManager.Instance.InputFileList.Application;
 
             //JSON書き出し
@@ -164,7 +164,7 @@ namespace CutSettingTool.ViewModel
             //ファイルパスの作成
             string filePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, presetID + ".json");
 
-            this.presetInfoJson.FileVersion = "1.00";
+            this.presetInfoJson.FileVersion = Const.PRESET_SCHEMA_VERSION;
             this.presetInfoJson.Application = DataManager.Instance.InputFileList.Application;
 
             //JSON書き出し
@@ -640,7 +640,7 @@ namespace CutSettingTool.ViewModel
             //プリセット情報のJSONファイルパスの作成
             string presetFilePath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, autoCreatePresetInfoJson.Preset.PresetId + ".json");
 
-            this.autoCreatePresetInfoJson.FileVersion = "1.00";
+            this.autoCreatePresetInfoJson.FileVersion = Const.PRESET_SCHEMA_VERSION;
             this.autoCreatePresetInfoJson.Application = DataManager.Instance.InputFileList.Application;
 
             //プリセット情報のJSON書き出し

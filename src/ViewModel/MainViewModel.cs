@@ -168,7 +168,7 @@ namespace CutSettingTool.ViewModel
             //ファイルの有無
             string presetListPath = Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, "PresetList.json");
             //ここで必要なデータ取得
-            presetNameListJson.FileVersion = "1.00";
+            presetNameListJson.FileVersion = Const.PRESETLIST_SCHEMA_VERSION;
             presetNameListJson.Application = DataManager.Instance.InputFileList.Application;
             return presetNameListJson.WriteToJson(presetListPath);
         }
@@ -245,14 +245,14 @@ namespace CutSettingTool.ViewModel
                 return false;
             }
             //Verチェック
-            if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+            if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.PRESET_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
             {
                 //バージョンに不足があるため更新できません。
                 errMsg = LocalizationManager.GetString("M_PresetVersionNameEditErr");
                 return false;
             }
             presetJsonData.Preset.PresetName = newPresetName;
-            presetJsonData.FileVersion = "1.00";
+            presetJsonData.FileVersion = Const.PRESET_SCHEMA_VERSION;
             presetJsonData.Application = DataManager.Instance.InputFileList.Application;
             // The preset file is rewritten before the in-memory lists change, so a failure here
             // leaves both lists on the old name.
@@ -327,7 +327,7 @@ namespace CutSettingTool.ViewModel
                 return false;
             }
             //Verチェック
-            if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+            if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.PRESET_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
             {
                 //State M_PresetVersionCopyErr
                 //バージョンに不足があるため更新できません。
@@ -339,7 +339,7 @@ namespace CutSettingTool.ViewModel
             // The copy gets the new id both inside the file and in its file name so the two stay
             // in step.
             presetJsonData.Preset.PresetId = newID;
-            presetJsonData.FileVersion = "1.00";
+            presetJsonData.FileVersion = Const.PRESET_SCHEMA_VERSION;
             presetJsonData.Application = DataManager.Instance.InputFileList.Application;
             presetJsonData.WriteToJson(copyPresetPath);
 
@@ -468,7 +468,7 @@ namespace CutSettingTool.ViewModel
 
             //Verチェック
 
-            if (Convert.ToDouble(targetLayerListJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+            if (Convert.ToDouble(targetLayerListJson.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.LAYERLIST_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
             {
                 System.IO.Directory.Delete(importTmpPath, true);
                 //State M_ImportNewVer
@@ -503,12 +503,12 @@ namespace CutSettingTool.ViewModel
                     continue;
                 }
                 //Verチェック
-                if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble("1.00", CultureInfo.GetCultureInfo("en-US")))
+                if (Convert.ToDouble(presetJsonData.FileVersion, CultureInfo.GetCultureInfo("en-US")) > Convert.ToDouble(Const.PRESET_SCHEMA_VERSION, CultureInfo.GetCultureInfo("en-US")))
                 {
                     //State M_PresetVersionImportErr
                     // The presets imported before this one are already written and listed, so the
                     // layer list and the preset list are saved for them.
-                    targetLayerListJson.FileVersion = "1.00";
+                    targetLayerListJson.FileVersion = Const.LAYERLIST_SCHEMA_VERSION;
                     targetLayerListJson.Application = DataManager.Instance.InputFileList.Application;
                     targetLayerListJson.WriteToJson(targetLayerListPath);
                     WritePrisetListJson();
@@ -573,12 +573,12 @@ namespace CutSettingTool.ViewModel
                 PresetAdd(importPresetNameInfo);
                 presetJsonData.Preset.PresetName = newPresetName;
                 presetJsonData.Preset.PresetId = newID;
-                presetJsonData.FileVersion = "1.00";
+                presetJsonData.FileVersion = Const.PRESET_SCHEMA_VERSION;
                 presetJsonData.Application = DataManager.Instance.InputFileList.Application;
                 presetJsonData.WriteToJson(Path.Combine(DataManager.Instance.InputFileList.PresetFolderPath, (newID + ".json")));
             }
             //プリセットにない名前のレイヤーが対象に無い場合は常備
-            targetLayerListJson.FileVersion = "1.00";
+            targetLayerListJson.FileVersion = Const.LAYERLIST_SCHEMA_VERSION;
             targetLayerListJson.Application = DataManager.Instance.InputFileList.Application;
             targetLayerListJson.WriteToJson(targetLayerListPath);
             WritePrisetListJson();

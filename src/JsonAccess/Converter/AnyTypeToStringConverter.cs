@@ -22,7 +22,7 @@ namespace CutSettingTool.JsonAccess.Converter
             // text.
             if (reader.TokenType == JsonTokenType.Null)
             {
-                return "-";
+                return Common.Const.NO_DATA;
             }
             if (reader.TokenType == JsonTokenType.String)
             {
@@ -34,7 +34,7 @@ namespace CutSettingTool.JsonAccess.Converter
                 }
                 else
                 {
-                    return "-";
+                    return Common.Const.NO_DATA;
                 }
             }
             if(reader.TokenType == JsonTokenType.Number)

@@ -32,7 +32,7 @@ namespace CutSettingTool.JsonAccess.Data
         /// </summary>
         public ColorListJson()
         {
-            FileVersion = "1.00";
+            FileVersion = Common.Const.COLORLIST_SCHEMA_VERSION;
             CMYKcolorSet = [];
             RGBcolorSet = [];
         }

@@ -9,7 +9,7 @@ namespace CutSettingTool.JsonAccess.Data
     public class CutConditionJson
     {
         [JsonPropertyName("schemaVersion")]
-        public string FileVersion { get; set; } = "1.00";
+        public string FileVersion { get; set; } = Common.Const.CUTCONDITION_SCHEMA_VERSION;
 
         [JsonPropertyName("CutCondition")]
         public List<CutCondition>? CutConditions { get; set; }

@@ -43,7 +43,7 @@ namespace CutSettingTool.JsonAccess.Data
         {
             // These defaults apply only when a property is missing from the JSON being read. A key
             // present in the file overwrites them.
-            FileVersion = "1.00";
+            FileVersion = Const.DESIGNDATACOLORS_SCHEMA_VERSION;
             ColorMode = ColorMode.CMYK;
             // Starts with an empty list so that new instances never hold a null ColorSet. A JSON
             // "colorSet": null can still set it to null.

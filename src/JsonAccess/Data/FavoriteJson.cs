@@ -39,7 +39,7 @@ namespace CutSettingTool.JsonAccess.Data
         {
             // Every new instance is stamped "1.00", so a file read without a "schemaVersion" field
             // keeps this value instead of an empty string.
-            FileVersion = "1.00";
+            FileVersion = Const.FAVORITE_SCHEMA_VERSION;
         }
         #endregion
     }

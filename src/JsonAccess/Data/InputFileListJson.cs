@@ -35,7 +35,7 @@ namespace CutSettingTool.JsonAccess.Data
         /// </summary>
         public InputFileListJson()
         {
-            FileVersion = "1.00";
+            FileVersion = Const.INPUT_SCHEMA_VERSION;
         }
 
         public static InputFileListJson? ReadFromJson(string jsonPath) => JsonAccessor.Read<InputFileListJson>(jsonPath, InputFileListJsonContext.Default);

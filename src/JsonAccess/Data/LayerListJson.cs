@@ -145,7 +145,7 @@ namespace CutSettingTool.JsonAccess.Data
         /// </summary>
         public LayerListJson()
         {
-            FileVersion = "1.00";
+            FileVersion = Const.LAYERLIST_SCHEMA_VERSION;
             if (DataManager.Instance.InputFileList != null)
             {
                 // Copies the model type from the current input file list, so the new document

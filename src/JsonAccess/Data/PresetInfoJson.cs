@@ -41,7 +41,7 @@ namespace CutSettingTool.JsonAccess.Data
         /// </summary>
         public PresetInfoJson()
         {
-            FileVersion = "1.00";
+            FileVersion = Const.PRESET_SCHEMA_VERSION;
             ModelType = DataManager.Instance.InputFileList.ModelType;
             Preset = new PresetInfo();
             Favorite = new PresetFavorite();

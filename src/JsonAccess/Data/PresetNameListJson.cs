@@ -34,7 +34,7 @@ namespace CutSettingTool.JsonAccess.Data
         /// </summary>
         public PresetNameListJson()
         {
-            FileVersion = "1.00";
+            FileVersion = Const.PRESETLIST_SCHEMA_VERSION;
 
             // When no input file list is loaded yet, the model falls back to kCGType rather than
             // leaving the enum at its default value.
