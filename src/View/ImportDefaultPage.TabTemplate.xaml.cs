@@ -18,7 +18,7 @@ namespace CutSettingTool.View
             internal object LoadDataTemplate()
             {
                 var frame = new Frame();
-                frame.StyleId = "aaa";
+                frame.StyleId = "frmRadioTile";
                 frame.CornerRadius = 0f;
                 frame.Padding = new Thickness(0d);
 
